@@ -1,0 +1,134 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PntBreak2 { 
+    public partial class frmLineCurveSettings : Form {
+        public frmLineCurveSettings(){
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Only the text boxes for the coordinates on the two plotted axes are enabled; all three
+        /// are cleared to disabled first so an axis no longer plotted stays locked.
+        /// </summary>
+        private void cbConstrainPt_CheckedChanged(object sender, EventArgs e){
+            txtConstrainX.Enabled = false;
+            txtConstrainY.Enabled = false;
+            txtConstrainZ.Enabled = false;
+            if (cbConstrainPt.Checked){
+                if(GlobalVars.HAxisPlot==1){ txtConstrainX.Enabled = true; }
+                if(GlobalVars.HAxisPlot==2){ txtConstrainY.Enabled = true; }
+                if(GlobalVars.HAxisPlot==3){ txtConstrainZ.Enabled = true; }
+                if(GlobalVars.VAxisPlot==1){ txtConstrainX.Enabled = true; }
+                if(GlobalVars.VAxisPlot==2){ txtConstrainY.Enabled = true; }
+                if(GlobalVars.VAxisPlot==3){ txtConstrainZ.Enabled = true; }
+            
+            }
+        
+        }
+
+        /// <summary>
+        /// Any required coordinate left blank sets IsValidEntry to false, which reports the problem
+        /// and switches the constraint off rather than keeping old values.
+        /// </summary>
+        private void btnOK_Click(object sender, EventArgs e){
+            bool IsValidEntry;
+            IsValidEntry = true;
+            if (cbConstrainPt.Checked){
+                // Held false until all three coordinates are checked, so a failed entry leaves the
+                // constraint off.
+                GlobalVars.boolConstrainLine = false;
+            
+                double temparoo;
+                temparoo =0;
+                if (txtConstrainX.Text != null && txtConstrainX.Text.Trim() != "" ){
+                if(GlobalVars.HAxisPlot==1 || GlobalVars.VAxisPlot==1){
+                        // A text that does not parse still passes the blank check and stores 0,
+                        // since temparoo is reset to 0 on failure.
+                        double.TryParse(txtConstrainX.Text,out temparoo);
+                        GlobalVars.LineConstrainX = temparoo;
+                        // Skipping ahead avoids marking a filled, required coordinate as invalid.
+                        goto LabelPleat1;
+                        }
+                }
+                // Reached when the box is blank or the axis is not plotted; only a blank required
+                // axis counts as invalid.
+                if(GlobalVars.HAxisPlot==1 || GlobalVars.VAxisPlot==1){
+                    IsValidEntry = false; }
+            LabelPleat1:
+
+            if (txtConstrainY.Text != null && txtConstrainY.Text.Trim() != "" ){
+                if(GlobalVars.HAxisPlot==2 || GlobalVars.VAxisPlot==2){
+                        double.TryParse(txtConstrainY.Text,out temparoo);
+                        GlobalVars.LineConstrainY = temparoo;
+                        goto LabelPleat2;
+                        }
+                }
+                 if(GlobalVars.HAxisPlot==2 || GlobalVars.VAxisPlot==2){
+                    IsValidEntry = false; }
+            LabelPleat2:
+
+            if (txtConstrainZ.Text != null && txtConstrainZ.Text.Trim() != "" ){
+                if(GlobalVars.HAxisPlot==3 || GlobalVars.VAxisPlot==3){
+                        double.TryParse(txtConstrainZ.Text,out temparoo);
+                        GlobalVars.LineConstrainZ = temparoo;
+                        goto LabelPleat3;
+                        }
+                }
+                 if(GlobalVars.HAxisPlot==3 || GlobalVars.VAxisPlot==3){
+                    IsValidEntry = false; }
+            LabelPleat3:
+
+                if (IsValidEntry == false){
+                GlobalVars.boolConstrainLine = false;
+                string strmsg;
+                strmsg = "Problem with Line Constraint:" + '\n';
+                strmsg = strmsg + '\n';
+                strmsg = strmsg + "Point Coordinates NOT acceptable;" + '\n';
+                strmsg = strmsg + "  insure coordinates are valid NUMBERS." + '\n';
+                strmsg = strmsg + '\n';
+                strmsg = strmsg + "Line Constraint Terminated." + '\n';
+                MessageBox.Show(strmsg, "Best-Fit Line Constraint:");
+                }else{ GlobalVars.boolConstrainLine = true; }
+        }else{ GlobalVars.boolConstrainLine = false;}
+
+            int density;
+            // A negative entry is made positive, so "-50" gives 50; blank or non-integer text
+            // falls back to 100.
+            if (this.txtLineCurveDensity.Text.Trim() != "" && int.TryParse(this.txtLineCurveDensity.Text.Trim(), out density)){
+                    GlobalVars.aLineCurveDensity = Math.Abs(density);
+            }else{ GlobalVars.aLineCurveDensity = 100;}
+            
+            // The form has no control box, so OK is the only way to close it, and settings are
+            // saved to GlobalVars before disposing.
+            this.Dispose();
+        }
+        private void frmLineCurveSettings_Shown(object sender, EventArgs e){
+            txtConstrainX.Text = "";
+            txtConstrainY.Text = "";
+            txtConstrainZ.Text = "";
+            // Stored coordinates are shown again even when the constraint is off, so they can be
+            // reused.
+            if (GlobalVars.LineConstrainX != null){
+                txtConstrainX.Text = GlobalVars.LineConstrainX.ToString(); }
+            if (GlobalVars.LineConstrainY != null){
+                txtConstrainY.Text = GlobalVars.LineConstrainY.ToString(); }
+            if (GlobalVars.LineConstrainZ != null){
+                txtConstrainZ.Text = GlobalVars.LineConstrainZ.ToString(); }
+
+            cbConstrainPt.Checked = false;
+            if (GlobalVars.boolConstrainLine == true){
+                cbConstrainPt.Checked = true; }
+
+            txtLineCurveDensity.Text = "100";
+            // A density of zero or less shows the default of 100 instead.
+            if (GlobalVars.aLineCurveDensity > 0) {
+                txtLineCurveDensity.Text = GlobalVars.aLineCurveDensity.ToString().Trim(); }
+        }
+
+        private void frmLineCurveSettings_Load(object sender, EventArgs e){
+
+        }
+    }
+}
