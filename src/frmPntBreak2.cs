@@ -24,43 +24,7 @@ namespace PntBreak2
 
         private string aGraphInfoLabelBox = "";
 
-        private IContainer components;
         private Klik.Windows.Forms.SizeLib.v3.SLResizer slResizer1;
-        public ZedGraph.ZedGraphControl chart1;
-        private Klik.Windows.Forms.SizeLib.v3.SLResizer slResizer2;
-        private MenuStrip menuStrip1;
-        private ToolStripMenuItem openToolStripMenuItem;
-        private ToolStripMenuItem settingsToolStripMenuItem;
-        private ToolStripMenuItem helpToolStripMenuItem;
-        private ToolStripMenuItem settingsToolStripMenuItem1;
-        private ToolStripMenuItem zoomToolStripMenuItem;
-        private ToolStripMenuItem openToolStripMenuItem1;
-        private ToolStripMenuItem extentsToolStripMenuItem;
-        private ToolStripMenuItem mouseWheelEmulatorToolStripMenuItem;
-        private ToolStripMenuItem startToolStripMenuItem;
-        private ToolStripMenuItem helpToolStripMenuItem2;
-        private ToolStripMenuItem helpToolStripMenuItem3;
-        private ToolStripMenuItem aboutToolStripMenuItem;
-        private ToolStripMenuItem inOutToolStripMenuItem;
-        private ToolStripMenuItem panToolStripMenuItem;
-        private OpenFileDialog openFileDialog1;
-        private ToolStripMenuItem helpToolStripMenuItem1;
-        private ToolStripMenuItem installHardKeyToolStripMenuItem;
-        private ToolStripMenuItem viewToolStripMenuItem;
-        private ToolStripMenuItem dataToolStripMenuItem;
-        private ToolStripMenuItem listALLToolStripMenuItem;
-        private ToolStripMenuItem analysisToolStripMenuItem;
-        private ToolStripMenuItem fit_ToolStripMenuItem;
-        private ToolStripMenuItem yOyAySinFXPhiToolStripMenuItem;
-        private ToolStripMenuItem createToolStripMenuItem;
-        public Label lblInfoBox;
-        private ToolTip toolTip1;
-        private SaveFileDialog saveFileDialog1;
-        private ToolStripMenuItem lineToolStripMenuItem;
-        private ToolStripMenuItem calculateToolStripMenuItem;
-        private ToolStripMenuItem clearToolStripMenuItem1;
-        private ToolStripMenuItem scaleToolStripMenuItem;
-        private ToolStripMenuItem ScaleEqual_ToolStripMenuItem;
 
         public frmSettings theSettings = new frmSettings();
 
