@@ -858,7 +858,7 @@ namespace PntBreak2
                 {
                     string aCurrentLine = aInputLines[x - 1];
                     //
-                    aLineSplat = aCurrentLine.Split(tab, 4);
+                    aLineSplat = aCurrentLine.Split(tab);
                     // A line with fewer than 4 fields, such as a blank line or a header, is
                     // counted as skipped and not stored.
                     if (aLineSplat.GetLength(0) < 4)
