@@ -21,10 +21,10 @@ namespace PntBreak2
             int aInitialLabelEveryNthPoint = GlobalVars.LabelEveryNthPoint;
             theSettings.ShowDialog(this);
             frmStandBy aStdBy = new frmStandBy();
-            // The stand-by form is placed 10 pixels inside the active form. This requires a form
-            // to be active when the menu is used.
-            aStdBy.Top = Form.ActiveForm.Top + 10;
-            aStdBy.Left = Form.ActiveForm.Left + 10;
+            // The stand-by form is placed 10 pixels inside this form. No form may be active yet
+            // right after the dialog closes.
+            aStdBy.Top = this.Top + 10;
+            aStdBy.Left = this.Left + 10;
             aStdBy.theStdBy_Message.Text = "StandBy";
             aStdBy.Show();
             Application.DoEvents();

@@ -158,10 +158,10 @@ namespace PntBreak2
             frmStandBy frmStandBy = new frmStandBy();
             if (ActiveForm != null)
             {
-            frmStandBy.Show();
             frmStandBy.theStdBy_Message.Text = "Stand--By";
             frmStandBy.Left = ActiveForm.Left + ActiveForm.Width / 2;
             frmStandBy.Top = ActiveForm.Top + ActiveForm.Height / 2;
+            frmStandBy.Show();
             }
             else
             {
