@@ -182,7 +182,8 @@ namespace NLREGCOMLib
 
         /// <summary>
         /// Minimises the sum of the squared residuals from the parameters' start values; with a
-        /// Sweep, from each value of the swept parameter, keeping the smallest sum.
+        /// Sweep, also from each value of the swept parameter, keeping the smallest sum. Sums
+        /// within 1E-9 of each other count as equal, and the earlier fit stays.
         /// </summary>
         public int Compute()
         {
@@ -191,21 +192,17 @@ namespace NLREGCOMLib
             for (int i = 0; i < start.Length; i++) { start[i] = startValues[parameters[i]]; }
             fitted = (double[])start.Clone();
             double best = double.PositiveInfinity;
-            List<double> sweep = new List<double>();
+            List<double> sweep = new List<double> { double.NaN };  // first from the start values
             if (sweepParameter >= 0 && sweepStep > 0)
             {
                 for (double x = sweepLow; x <= sweepHigh + sweepStep / 2; x += sweepStep) { sweep.Add(x); }
-            }
-            else
-            {
-                sweep.Add(double.NaN);
             }
             foreach (double x in sweep)
             {
                 if (!double.IsNaN(x)) { start[sweepParameter] = x; }
                 double[] p = Fit(start);
                 double sum = SumOfSquares(p);
-                if (sum < best)
+                if (double.IsInfinity(best) ? sum < best : sum < best - 1E-9 * (1 + best))
                 {
                     best = sum;
                     fitted = p;

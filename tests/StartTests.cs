@@ -89,5 +89,21 @@ namespace PntBreak2.Tests
                 f.Dispose();
             });
         }
+
+        [Fact]
+        public void TheWhiskersViewShowsTheWorstFitWithoutScalesOrHoverText()
+        {
+            Ui.With(f =>
+            {
+                GlobalVars.DoingWhiskers = true;
+                GlobalVars.Whiskers_aWorstFit = 0.25;
+                GlobalVars.Whiskers_aWorstFitPtName = " P7 ";
+                Ui.Plot(f, new[] { 1.0, 2, 3 }, new[] { 4.0, 5, 6 });
+                Assert.Equal("Whiskers, WorstFit= 0.25 @ P7", f.lblInfoBox.Text);
+                Assert.False(f.chart1.IsShowPointValues);
+                Assert.False(f.chart1.GraphPane.XAxis.Scale.IsVisible);
+                Assert.Equal(3, Ui.Scatter(f).Points.Count);
+            });
+        }
     }
 }

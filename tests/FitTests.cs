@@ -1,0 +1,111 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PntBreak2.Tests
+{
+    public class FitTests
+    {
+        static double[] Xs(int n, double step) { return Enumerable.Range(0, n).Select(i => i * step).ToArray(); }
+
+        [Fact]
+        public void SineFitFindsOffsetAmplitudeAndFrequencyAndDrawsTheCurve()
+        {
+            double[] x = Xs(12, 15);
+            double[] y = x.Select(v => 5 + 3 * Math.Sin(2 * (v + 10) * Math.PI / 180)).ToArray();
+            Ui.With(f =>
+            {
+                Ui.Plot(f, x, y);
+                Ui.Answer(Ui.Press("btnOK"), Ui.Cancel, Ui.Ok);
+                Ui.Menu(f, "Analysis", "Fit", "Sinusoid", "Calculate");
+                Assert.StartsWith("Axis2 = 5.000 + 3.000 *  SinDeg( 2.000 * ( Axis1 + ", GlobalVars.theSineCurveFormula);
+                Assert.Contains("Fitted Equation (rounded per user settings):\n   " + GlobalVars.theSineCurveFormula, Ui.Seen[1]);
+                Assert.StartsWith("SAVE Curve Fit has been CANCELED", Ui.Seen[2]);
+                Assert.Equal(100, GlobalVars.aSineCurve.Points.Count);
+                Assert.Equal(5 + 3 * Math.Sin(2 * (165 + 10) * Math.PI / 180), GlobalVars.aSineCurve.Points[99].Y, 3);
+                Assert.Equal(GlobalVars.theSineCurveFormula, f.chart1.GraphPane.Title.Text);
+
+                Ui.Menu(f, "Analysis", "Fit", "Clear");
+                Assert.Equal(0, GlobalVars.aSineCurve.Points.Count);
+                Assert.Equal("Axis1 | Axis2", f.chart1.GraphPane.Title.Text);
+            });
+        }
+
+        [Fact]
+        public void FewerThanFivePointsStopTheSineFitAndFewerThanTwoTheLineFit()
+        {
+            Ui.With(f =>
+            {
+                Ui.Plot(f, new[] { 1.0, 2, 3, 4 }, new[] { 1.0, 2, 1, 2 });
+                Ui.Answer(Ui.Ok);
+                Ui.Menu(f, "Analysis", "Fit", "Sinusoid", "Calculate");
+                Ui.Plot(f, new[] { 1.0 }, new[] { 1.0 });
+                Ui.Answer(Ui.Ok);
+                Ui.Menu(f, "Analysis", "Fit", "Line", "Calculate");
+                Assert.Equal(new[] { "Less than 5 Points Found.\nProcedure Terminated.", "Less than 2 Points Found.\nProcedure Terminated." }, Ui.Seen);
+            });
+        }
+
+        static string FitLine(frmPntBreak2 f, double[] x, double[] y, Action<Form> settings)
+        {
+            Ui.Plot(f, x, y);
+            Ui.Answer(settings, Ui.Cancel, Ui.Ok);
+            Ui.Menu(f, "Analysis", "Fit", "Line", "Calculate");
+            return Ui.Seen[Ui.Seen.Count - 2];
+        }
+
+        [Fact]
+        public void LineFitFindsSlopeAndInterceptWithItsWorstFit()
+        {
+            double[] x = { 0, 1, 2, 3, 4 };
+            Ui.With(f =>
+            {
+                string result = FitLine(f, x, x.Select(v => 2 * v + 1).ToArray(), Ui.Press("btnOK"));
+                Assert.Equal("Axis2 =  ( 2.000 * Axis1 ) + 1.000", GlobalVars.theLineCurveFormula);
+                Assert.Contains("    M= 2", result);
+                Assert.Contains("WorstFit (OrthoD)= ", result);
+                Assert.True(GlobalVars.alineCurve.Points.Count > 0);
+
+                // one point 1 above the line: its orthogonal distance is 1/sqrt(5) less what the fit takes
+                result = FitLine(f, x, new[] { 1.0, 3, 6, 7, 9 }, Ui.Press("btnOK"));
+                Assert.Contains("@ fit point (2, 6)", result);
+            });
+        }
+
+        [Fact]
+        public void AConstraintPointOffTheDataPullsTheLineTowardIt()
+        {
+            double[] x = { 0, 1, 2, 3, 4 };
+            double[] y = x.Select(v => 2 * v + 1).ToArray();
+            Ui.With(f =>
+            {
+                string result = FitLine(f, x, y, s =>
+                {
+                    Ui.Find<CheckBox>(s, "cbConstrainPt").Checked = true;
+                    Ui.Find<TextBox>(s, "txtConstrainX").Text = "2";
+                    Ui.Find<TextBox>(s, "txtConstrainY").Text = "15";
+                    Ui.Press("btnOK")(s);
+                });
+                Assert.True(GlobalVars.boolConstrainLine);
+                string[] line = GlobalVars.theLineCurveFormula.Split(new[] { "( ", " * ", " ) + " }, StringSplitOptions.None);
+                double m = double.Parse(line[1]), b = double.Parse(line[3]);
+                // the constraint point (2, 15) lies 10 above the unconstrained line 2x + 1 at x = 2
+                Assert.True(m * 2 + b > 5 + 1, GlobalVars.theLineCurveFormula);
+                Assert.Contains("calc'd dist {PC to fitted line}= ", result);
+            });
+        }
+
+        [Fact]
+        public void PointsThatShareOneXGiveTheVerticalLine()
+        {
+            Ui.With(f =>
+            {
+                FitLine(f, new[] { 3.0, 3, 3 }, new[] { 1.0, 5, 9 }, Ui.Press("btnOK"));
+                Assert.Equal("Axis1 = 3.000", GlobalVars.theLineCurveFormula);
+                Assert.True(((ZedGraph.PointPairList)GlobalVars.alineCurve.Points).All(p => p.X == 3));
+                Assert.Equal(9, ((ZedGraph.PointPairList)GlobalVars.alineCurve.Points).Max(p => p.Y), 6);
+            });
+        }
+    }
+}
