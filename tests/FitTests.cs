@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -105,6 +106,31 @@ namespace PntBreak2.Tests
                 Assert.Equal("Axis1 = 3.000", GlobalVars.theLineCurveFormula);
                 Assert.True(((ZedGraph.PointPairList)GlobalVars.alineCurve.Points).All(p => p.X == 3));
                 Assert.Equal(9, ((ZedGraph.PointPairList)GlobalVars.alineCurve.Points).Max(p => p.Y), 6);
+            });
+        }
+
+        [Fact]
+        public void TheLineFitSavesItsReportAndImageWhereTheUserSays()
+        {
+            string report = Path.Combine(Path.GetTempPath(), "line-report.txt");
+            string image = Path.Combine(Path.GetTempPath(), "line-report~txt.bmp");
+            File.Delete(report);
+            File.Delete(image);
+            Ui.With(f =>
+            {
+                Ui.Plot(f, new[] { 0.0, 1, 2 }, new[] { 1.0, 3, 5 });
+                Ui.Answer(Ui.Press("btnOK"), Ui.Ok, f2 => f2.DialogResult = DialogResult.Yes, d =>
+                {
+                    d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = report;
+                    d.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                }, Ui.Ok);
+                Ui.Menu(f, "Analysis", "Fit", "Line", "Calculate");
+                Assert.StartsWith("Line Fit Report:\n  " + report, Ui.Seen.Last());
+                string text = File.ReadAllText(report);
+                Assert.Contains("plot image=  " + image, text);
+                Assert.Contains(GlobalVars.theLineCurveFormula, text);
+                Assert.Contains("Pt# 2 (2, 5)", text);
+                Assert.True(new FileInfo(image).Length > 0);
             });
         }
     }
