@@ -129,11 +129,11 @@ namespace PntBreak2 {
             // 
             // nudHdecimal
             // 
-            this.nudHdecimal.Location = new System.Drawing.Point(355, 25);
+            this.nudHdecimal.Location = new System.Drawing.Point(362, 25);
             this.nudHdecimal.Maximum = new decimal(new int[] { 10, 0, 0, 0 });
             this.nudHdecimal.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
             this.nudHdecimal.Name = "nudHdecimal";
-            this.nudHdecimal.Size = new System.Drawing.Size(60, 22);
+            this.nudHdecimal.Size = new System.Drawing.Size(52, 22);
             this.nudHdecimal.TabIndex = 4;
             // 
             // lblVAxis
@@ -172,11 +172,11 @@ namespace PntBreak2 {
             // 
             // nudVdecimal
             // 
-            this.nudVdecimal.Location = new System.Drawing.Point(355, 55);
+            this.nudVdecimal.Location = new System.Drawing.Point(362, 55);
             this.nudVdecimal.Maximum = new decimal(new int[] { 10, 0, 0, 0 });
             this.nudVdecimal.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
             this.nudVdecimal.Name = "nudVdecimal";
-            this.nudVdecimal.Size = new System.Drawing.Size(60, 22);
+            this.nudVdecimal.Size = new System.Drawing.Size(52, 22);
             this.nudVdecimal.TabIndex = 9;
             // 
             // groupBox2

@@ -1,6 +1,6 @@
 // Stand-in for the proportional-resize component Klik.Windows.Forms.SizeLib.v3.SLResizer, which
 // no registry serves. Once initialised it scales the bounds of MainContainer's undocked controls
-// by the container's client size against MainContainerStartSize whenever the container resizes.
+// by the container's client size against MainContainerStartSize whenever the shown container resizes.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -37,8 +37,9 @@ namespace Klik.Windows.Forms.SizeLib.v3
 
         private void MainContainer_Resize(object sender, System.EventArgs e)
         {
+            // Resizes before the container is shown (the form's own autoscaling) already scale its controls.
             Size now = MainContainer.ClientSize;
-            if (now.Width <= 0 || now.Height <= 0 || MainContainerStartSize.Width <= 0 || MainContainerStartSize.Height <= 0) { return; }
+            if (!MainContainer.Visible || now.Width <= 0 || now.Height <= 0 || MainContainerStartSize.Width <= 0 || MainContainerStartSize.Height <= 0) { return; }
             double fx = (double)now.Width / MainContainerStartSize.Width;
             double fy = (double)now.Height / MainContainerStartSize.Height;
             foreach (KeyValuePair<Control, Rectangle> kv in startBounds)
