@@ -211,30 +211,48 @@ namespace NLREGCOMLib
             return double.IsInfinity(best) ? 0 : 1;
         }
 
+        /// <summary>
+        /// One least-squares fit from the given start. A constrained parameter is fitted through
+        /// u, with the parameter = low + (high - low) * (sin(u) + 1) / 2, so it stays in range.
+        /// </summary>
         private double[] Fit(double[] start)
         {
-            Vector<double> index = Vector<double>.Build.Dense(rows.Count, i => i);
-            IObjectiveModel objective = ObjectiveFunction.NonlinearModel(
-                (p, x) => Vector<double>.Build.Dense(x.Count, i => Residual(p, rows[(int)x[i]])),
-                index, Vector<double>.Build.Dense(rows.Count));
-            bool bounded = constraints.Count > 0;
-            double[] first = (double[])start.Clone();
+            double[] first = new double[start.Length];
             for (int i = 0; i < first.Length; i++)
             {
-                first[i] = Math.Min(Math.Max(first[i], lowerBounds[i]), upperBounds[i]);
+                double p = Math.Min(Math.Max(start[i], lowerBounds[i]), upperBounds[i]);
+                first[i] = !Bounded(i) ? p : upperBounds[i] > lowerBounds[i]
+                    ? Math.Asin(2 * (p - lowerBounds[i]) / (upperBounds[i] - lowerBounds[i]) - 1) : 0;
             }
+            Vector<double> index = Vector<double>.Build.Dense(rows.Count, i => i);
+            IObjectiveModel objective = ObjectiveFunction.NonlinearModel(
+                (u, x) =>
+                {
+                    Vector<double> p = External(u);
+                    return Vector<double>.Build.Dense(x.Count, i => Residual(p, rows[(int)x[i]]));
+                },
+                index, Vector<double>.Build.Dense(rows.Count));
+            Vector<double> found = Vector<double>.Build.DenseOfArray(first);
             try
             {
-                NonlinearMinimizationResult result = new LevenbergMarquardtMinimizer(1E-3, tolerance, tolerance, tolerance, 1000)
-                    .FindMinimum(objective, Vector<double>.Build.DenseOfArray(first),
-                                 bounded ? Vector<double>.Build.DenseOfArray(lowerBounds) : null,
-                                 bounded ? Vector<double>.Build.DenseOfArray(upperBounds) : null);
-                return result.MinimizingPoint.ToArray();
+                found = new LevenbergMarquardtMinimizer(1E-3, tolerance, tolerance, tolerance, 1000)
+                    .FindMinimum(objective, found).MinimizingPoint;
             }
             catch (Exception)
             {
-                return first;
             }
+            return External(found).ToArray();
+        }
+
+        private bool Bounded(int i)
+        {
+            return !double.IsInfinity(lowerBounds[i]) && !double.IsInfinity(upperBounds[i]);
+        }
+
+        private Vector<double> External(Vector<double> u)
+        {
+            return Vector<double>.Build.Dense(u.Count, i => Bounded(i)
+                ? lowerBounds[i] + (upperBounds[i] - lowerBounds[i]) * (Math.Sin(u[i]) + 1) / 2 : u[i]);
         }
 
         private double Residual(Vector<double> p, double[] row)

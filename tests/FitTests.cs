@@ -34,6 +34,27 @@ namespace PntBreak2.Tests
         }
 
         [Fact]
+        public void TheSineFitWorksWithinAFrequencyConstraint()
+        {
+            double[] x = Xs(12, 15);
+            double[] y = x.Select(v => 5 + 3 * Math.Sin(2 * (v + 10) * Math.PI / 180)).ToArray();
+            Ui.With(f =>
+            {
+                Ui.Plot(f, x, y);
+                Ui.Answer(s =>
+                {
+                    Ui.Find<CheckBox>(s, "cbConstrainFreq").Checked = true;
+                    Ui.Find<TextBox>(s, "txtFreqMin").Text = "1.5";
+                    Ui.Find<TextBox>(s, "txtFreqMax").Text = "2.5";
+                    Ui.Press("btnOK")(s);
+                }, Ui.Cancel, Ui.Ok);
+                Ui.Menu(f, "Analysis", "Fit", "Sinusoid", "Calculate");
+                Assert.Contains("Frequency Constraint:  1.5 <= F <= 2.5", Ui.Seen[1]);
+                Assert.StartsWith("Axis2 = 5.000 + 3.000 *  SinDeg( 2.000 * ( Axis1 + ", GlobalVars.theSineCurveFormula);
+            });
+        }
+
+        [Fact]
         public void FewerThanFivePointsStopTheSineFitAndFewerThanTwoTheLineFit()
         {
             Ui.With(f =>
