@@ -195,7 +195,7 @@ namespace NLREGCOMLib
             List<double> sweep = new List<double> { double.NaN };  // first from the start values
             if (sweepParameter >= 0 && sweepStep > 0)
             {
-                for (double x = sweepLow; x <= sweepHigh + sweepStep / 2; x += sweepStep) { sweep.Add(x); }
+                for (double x = sweepLow; x <= sweepHigh + sweepStep * 1E-9; x += sweepStep) { sweep.Add(x); }
             }
             foreach (double x in sweep)
             {
