@@ -35,7 +35,7 @@ namespace PntBreak2
         // whiskers view
         public static bool DoingWhiskers;
         public static double Whiskers_aWorstFit;
-        public static string Whiskers_aWorstFitPtName;
+        public static string Whiskers_aWorstFitPtName = "";
 
         // fitted curves
         public static double[] CurvePtX = { };
