@@ -23,6 +23,7 @@ namespace PntBreak2.Tests
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         static readonly ConcurrentQueue<Action<Form>> answers = new ConcurrentQueue<Action<Form>>();
         static readonly HashSet<Form> answered = new HashSet<Form>();
+        static readonly HashSet<Form> waiting = new HashSet<Form>();
 
         /// <summary>Text of each modal form met, in order (a message box's message).</summary>
         public static readonly List<string> Seen = new List<string>();
@@ -117,12 +118,16 @@ namespace PntBreak2.Tests
             foreach (Action<Form> s in steps) { answers.Enqueue(s); }
         }
 
+        /// <summary>A modal form is answered on the tick after the one that first sees it, once it is shown.</summary>
         static void AnswerOpenForms()
         {
             answered.RemoveWhere(f => !f.Visible);
+            waiting.RemoveWhere(f => !f.Visible);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Modal || !f.Visible || answered.Contains(f)) { continue; }
+                if (waiting.Add(f)) { continue; }
+                waiting.Remove(f);
                 answered.Add(f);
                 FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Seen.Add(message != null ? (string)message.GetValue(f) : f.Text);
