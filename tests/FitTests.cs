@@ -8,18 +8,21 @@ namespace PntBreak2.Tests
 {
     public class FitTests
     {
-        static double[] Xs(int n, double step) { return Enumerable.Range(0, n).Select(i => i * step).ToArray(); }
+        /// <summary>Plots a dozen points on y = 5 + 3 sin(2 (x + 10)), x in degrees, and fits a sinusoid to them.</summary>
+        static void FitSine(frmPntBreak2 f, Action<Form> settings)
+        {
+            double[] x = Enumerable.Range(0, 12).Select(i => i * 15.0).ToArray();
+            Ui.Plot(f, x, x.Select(v => 5 + 3 * Math.Sin(2 * (v + 10) * Math.PI / 180)).ToArray());
+            Ui.Answer(settings, Ui.Cancel, Ui.Ok);
+            Ui.Menu(f, "Analysis", "Fit", "Sinusoid", "Calculate");
+        }
 
         [Fact]
         public void SineFitFindsOffsetAmplitudeAndFrequencyAndDrawsTheCurve()
         {
-            double[] x = Xs(12, 15);
-            double[] y = x.Select(v => 5 + 3 * Math.Sin(2 * (v + 10) * Math.PI / 180)).ToArray();
             Ui.With(f =>
             {
-                Ui.Plot(f, x, y);
-                Ui.Answer(Ui.Press("btnOK"), Ui.Cancel, Ui.Ok);
-                Ui.Menu(f, "Analysis", "Fit", "Sinusoid", "Calculate");
+                FitSine(f, Ui.Press("btnOK"));
                 Assert.StartsWith("Axis2 = 5.000 + 3.000 *  SinDeg( 2.000 * ( Axis1 + ", GlobalVars.theSineCurveFormula);
                 Assert.Contains("Fitted Equation (rounded per user settings):\n   " + GlobalVars.theSineCurveFormula, Ui.Seen[1]);
                 Assert.StartsWith("SAVE Curve Fit has been CANCELED", Ui.Seen[2]);
@@ -36,19 +39,15 @@ namespace PntBreak2.Tests
         [Fact]
         public void TheSineFitWorksWithinAFrequencyConstraint()
         {
-            double[] x = Xs(12, 15);
-            double[] y = x.Select(v => 5 + 3 * Math.Sin(2 * (v + 10) * Math.PI / 180)).ToArray();
             Ui.With(f =>
             {
-                Ui.Plot(f, x, y);
-                Ui.Answer(s =>
+                FitSine(f, s =>
                 {
                     Ui.Find<CheckBox>(s, "cbConstrainFreq").Checked = true;
                     Ui.Find<TextBox>(s, "txtFreqMin").Text = "1.5";
                     Ui.Find<TextBox>(s, "txtFreqMax").Text = "2.5";
                     Ui.Press("btnOK")(s);
-                }, Ui.Cancel, Ui.Ok);
-                Ui.Menu(f, "Analysis", "Fit", "Sinusoid", "Calculate");
+                });
                 Assert.Contains("Frequency Constraint:  1.5 <= F <= 2.5", Ui.Seen[1]);
                 Assert.StartsWith("Axis2 = 5.000 + 3.000 *  SinDeg( 2.000 * ( Axis1 + ", GlobalVars.theSineCurveFormula);
             });
