@@ -101,8 +101,8 @@ namespace PntBreak2 {
             }else{ GlobalVars.aLineCurveDensity = 100;}
             
             // The form has no control box, so OK is the only way to close it, and settings are
-            // saved to GlobalVars before disposing.
-            this.Dispose();
+            // saved to GlobalVars before closing.
+            this.Close();
         }
         private void frmLineCurveSettings_Shown(object sender, EventArgs e){
             txtConstrainX.Text = "";

@@ -56,7 +56,7 @@ namespace PntBreak2
                     prompt = prompt + "[Ok] terminated.";
                     MessageBox.Show(prompt, "Sine Curve X Units, estimate:");
                     // The entered text is kept in the setting even though it was rejected. The
-                    // return skips Dispose, so the dialog stays open for a corrected entry and the
+                    // return skips Close, so the dialog stays open for a corrected entry and the
                     // frequency and density fields are left unsaved.
                     GlobalVars.SineCurveXunits = "OTHER," + txtXunitsPerCycle.Text.Trim();
                     return; //do not go any further
@@ -136,7 +136,7 @@ namespace PntBreak2
                 GlobalVars.aSineCurveDensity = 100;
             }
             // This point is reached only after a valid unit choice, and it closes the dialog.
-            this.Dispose();
+            this.Close();
         }
 
         private void rbOTHER_Click(object sender, EventArgs e)

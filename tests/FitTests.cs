@@ -29,6 +29,7 @@ namespace PntBreak2.Tests
                 Assert.Equal(100, GlobalVars.aSineCurve.Points.Count);
                 Assert.Equal(5 + 3 * Math.Sin(2 * (165 + 10) * Math.PI / 180), GlobalVars.aSineCurve.Points[99].Y, 3);
                 Assert.Equal(GlobalVars.theSineCurveFormula, f.chart1.GraphPane.Title.Text);
+                Assert.True(f.Enabled, "the main window takes clicks after the fit");
 
                 Ui.Menu(f, "Analysis", "Fit", "Clear");
                 Assert.Equal(0, GlobalVars.aSineCurve.Points.Count);
@@ -87,6 +88,7 @@ namespace PntBreak2.Tests
                 Assert.Contains("    M= 2", result);
                 Assert.Contains("WorstFit (OrthoD)= ", result);
                 Assert.True(GlobalVars.alineCurve.Points.Count > 0);
+                Assert.True(f.Enabled, "the main window takes clicks after the fit");
 
                 // one point 1 above the line: its orthogonal distance is 1/sqrt(5) less what the fit takes
                 result = FitLine(f, x, new[] { 1.0, 3, 6, 7, 9 }, Ui.Press("btnOK"));
