@@ -9,11 +9,12 @@ namespace PntBreak2.Tests
     public class FitTests
     {
         /// <summary>Plots a dozen points on y = 5 + 3 sin(2 (x + 10)), x in degrees, and fits a sinusoid to them.</summary>
-        static void FitSine(frmPntBreak2 f, Action<Form> settings)
+        static void FitSine(frmPntBreak2 f, params Action<Form>[] dialogs)
         {
             double[] x = Enumerable.Range(0, 12).Select(i => i * 15.0).ToArray();
             Ui.Plot(f, x, x.Select(v => 5 + 3 * Math.Sin(2 * (v + 10) * Math.PI / 180)).ToArray());
-            Ui.Answer(settings, Ui.Cancel, Ui.Ok);
+            Ui.Answer(dialogs);
+            Ui.Answer(Ui.Cancel, Ui.Ok);
             Ui.Menu(f, "Analysis", "Fit", "Sinusoid", "Calculate");
         }
 
@@ -69,10 +70,11 @@ namespace PntBreak2.Tests
             });
         }
 
-        static string FitLine(frmPntBreak2 f, double[] x, double[] y, Action<Form> settings)
+        static string FitLine(frmPntBreak2 f, double[] x, double[] y, params Action<Form>[] dialogs)
         {
             Ui.Plot(f, x, y);
-            Ui.Answer(settings, Ui.Cancel, Ui.Ok);
+            Ui.Answer(dialogs);
+            Ui.Answer(Ui.Cancel, Ui.Ok);
             Ui.Menu(f, "Analysis", "Fit", "Line", "Calculate");
             return Ui.Seen[Ui.Seen.Count - 2];
         }

@@ -140,9 +140,10 @@ namespace PntBreak2.Tests
         public static readonly Action<Form> Ok = f => f.DialogResult = DialogResult.OK;
         public static readonly Action<Form> Cancel = f => f.DialogResult = DialogResult.Cancel;
 
+        /// <summary>Clicks a button after the answer returns, so a message box that the click opens is answered too.</summary>
         public static Action<Form> Press(string button)
         {
-            return f => Find<Button>(f, button).PerformClick();
+            return f => f.BeginInvoke(new Action(() => Find<Button>(f, button).PerformClick()));
         }
 
         public static T Find<T>(Form f, string name) where T : Control
