@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using ZedGraph;
@@ -870,10 +871,11 @@ namespace PntBreak2
                         TrueArrayCount1to = TrueArrayCount1to + 1;
                         FileNameN[TrueArrayCount1to - 1] = aLineSplat[0].Trim();
                         // TryParse writes 0 on failure, so a non-numeric coordinate becomes 0 and
-                        // the line is still kept.
-                        double.TryParse(aLineSplat[1], out Xn[TrueArrayCount1to - 1]);
-                        double.TryParse(aLineSplat[2], out Yn[TrueArrayCount1to - 1]);
-                        double.TryParse(aLineSplat[3], out Zn[TrueArrayCount1to - 1]);
+                        // the line is still kept. Commas separate the fields, so a coordinate takes
+                        // a decimal point whatever the machine's culture.
+                        double.TryParse(aLineSplat[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Xn[TrueArrayCount1to - 1]);
+                        double.TryParse(aLineSplat[2], NumberStyles.Float, CultureInfo.InvariantCulture, out Yn[TrueArrayCount1to - 1]);
+                        double.TryParse(aLineSplat[3], NumberStyles.Float, CultureInfo.InvariantCulture, out Zn[TrueArrayCount1to - 1]);
                     }
                 } // end of '  for (int x = 1; x <= aInputLinesCount; x++) {'
                 // Shrinks the arrays to the number of lines accepted. If every line was skipped,

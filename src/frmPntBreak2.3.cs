@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
+using System.Globalization;
 using System.Reflection;
 using System.Drawing;
 
@@ -381,10 +382,11 @@ namespace PntBreak2
                     }
                     GlobalVars.NameCoord[Index] = SplitArray[0];
                     // If TryParse fails it stores 0, so a field that is not a number becomes 0 and
-                    // does not make the record wrong.
-                    double.TryParse(SplitArray[1], out GlobalVars.XrawCoord[Index]);
-                    double.TryParse(SplitArray[2], out GlobalVars.YrawCoord[Index]);
-                    double.TryParse(SplitArray[3], out GlobalVars.ZrawCoord[Index]);
+                    // does not make the record wrong. Commas separate the fields, so a coordinate
+                    // takes a decimal point whatever the machine's culture.
+                    double.TryParse(SplitArray[1], NumberStyles.Float, CultureInfo.InvariantCulture, out GlobalVars.XrawCoord[Index]);
+                    double.TryParse(SplitArray[2], NumberStyles.Float, CultureInfo.InvariantCulture, out GlobalVars.YrawCoord[Index]);
+                    double.TryParse(SplitArray[3], NumberStyles.Float, CultureInfo.InvariantCulture, out GlobalVars.ZrawCoord[Index]);
                     // Double quotes around the name are removed, so a quoted name and an unquoted
                     // name come out the same.
                     GlobalVars.NameCoord[Index] = GlobalVars.NameCoord[Index].Replace("\"", "");

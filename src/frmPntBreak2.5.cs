@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
@@ -248,24 +249,24 @@ namespace PntBreak2
         sw.WriteLine(@"Variables X,Y;");
         // Parameters are declared in the order Offset, Amplitude, Frequency, Phi. ParameterValue
         // indices 0 to 3 at 278 rely on this order.
-        sw.WriteLine(@"Parameter Offset = " + sineInitialOffset.ToString() + ";");
-        sw.WriteLine(@"Parameter Amplitude = " + sineInitialAmpl.ToString() + ";");
-        sw.WriteLine(@"Parameter Frequency = " + convert_factor.ToString() + ";");
-        sw.WriteLine(@"Parameter Phi = " + sineInitialPhi.ToString() + ";");
+        sw.WriteLine(@"Parameter Offset = " + sineInitialOffset.ToString(CultureInfo.InvariantCulture) + ";");
+        sw.WriteLine(@"Parameter Amplitude = " + sineInitialAmpl.ToString(CultureInfo.InvariantCulture) + ";");
+        sw.WriteLine(@"Parameter Frequency = " + convert_factor.ToString(CultureInfo.InvariantCulture) + ";");
+        sw.WriteLine(@"Parameter Phi = " + sineInitialPhi.ToString(CultureInfo.InvariantCulture) + ";");
 
         if (GlobalVars.boolConstrainFreq)
         {
           // With a user constraint, the sweep spans the same bounds with a step of 7% of their
           // midpoint. For bounds 1 and 3 the step is 0.14.
-          sw.WriteLine(@"Constrain Frequency = " + GlobalVars.FreqMin.ToString() + ", " + GlobalVars.FreqMax.ToString() + ";");
+          sw.WriteLine(@"Constrain Frequency = " + GlobalVars.FreqMin.ToString(CultureInfo.InvariantCulture) + ", " + GlobalVars.FreqMax.ToString(CultureInfo.InvariantCulture) + ";");
 
           double localfreqset = (GlobalVars.FreqMin + GlobalVars.FreqMax) / 2;
-          sw.WriteLine(@"Sweep Frequency = " + GlobalVars.FreqMin.ToString() + "," + GlobalVars.FreqMax.ToString() + "," + (0.07d * localfreqset).ToString() + ";");
+          sw.WriteLine(@"Sweep Frequency = " + GlobalVars.FreqMin.ToString(CultureInfo.InvariantCulture) + "," + GlobalVars.FreqMax.ToString(CultureInfo.InvariantCulture) + "," + (0.07d * localfreqset).ToString(CultureInfo.InvariantCulture) + ";");
         } else
         {
           // Without a constraint, the sweep runs from a quarter to four times the estimate, in 7%
           // steps. An estimate of 2 sweeps 0.5 to 8 by 0.14.
-          sw.WriteLine(@"Sweep Frequency = " + (convert_factor / 4).ToString() + "," + (convert_factor * 4).ToString() + "," + (0.07d * convert_factor).ToString() + ";");
+          sw.WriteLine(@"Sweep Frequency = " + (convert_factor / 4).ToString(CultureInfo.InvariantCulture) + "," + (convert_factor * 4).ToString(CultureInfo.InvariantCulture) + "," + (0.07d * convert_factor).ToString(CultureInfo.InvariantCulture) + ";");
         }
 
         if ((GlobalVars.SineCurveXunits == "DEG"))
@@ -292,7 +293,7 @@ namespace PntBreak2
         i = 0;
         for (i = 0; i <= dblarrayX.GetUpperBound(0); i++)
         {
-          sw.WriteLine(dblarrayX[i].ToString() + " " + dblarrayY[i].ToString());
+          sw.WriteLine(dblarrayX[i].ToString(CultureInfo.InvariantCulture) + " " + dblarrayY[i].ToString(CultureInfo.InvariantCulture));
         }
         sw.Close();
         #endregion sw.end

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -216,14 +217,14 @@ namespace PntBreak2
                     // CompileFile below reads it back from that path.
                     rexFile = File.CreateText(NL_REGfilepath);
                     rexFile.WriteLine("Variables X0,Y0;");
-                    rexFile.WriteLine("Parameter M = " + stepByX.ToString() + ";");
-                    rexFile.WriteLine("Parameter B = " + stepByY.ToString() + ";");
+                    rexFile.WriteLine("Parameter M = " + stepByX.ToString(CultureInfo.InvariantCulture) + ";");
+                    rexFile.WriteLine("Parameter B = " + stepByY.ToString(CultureInfo.InvariantCulture) + ";");
                     rexFile.WriteLine("Double Xi, Yi, distance;");
                     rexFile.WriteLine("Tolerance 1E-15;");
                     if (GlobalVars.boolConstrainLine)
                     {
-                        rexFile.WriteLine("Double Yn = " + fitPt1Y.ToString() + ";");
-                        rexFile.WriteLine("Double Xn = " + fitPt1X.ToString() + ";");
+                        rexFile.WriteLine("Double Yn = " + fitPt1Y.ToString(CultureInfo.InvariantCulture) + ";");
+                        rexFile.WriteLine("Double Xn = " + fitPt1X.ToString(CultureInfo.InvariantCulture) + ";");
                         rexFile.WriteLine("Double dist2;");
                         rexFile.WriteLine("Double X2, Y2;");
                         // X2, Y2 is the foot of the perpendicular from the constraint point (Xn,
@@ -256,7 +257,7 @@ namespace PntBreak2
                     k = 0;
                     for (k = 0; k <= xPlotCoordLine.GetUpperBound(0); k++)
                     {
-                        rexFile.WriteLine(xPlotCoordLine[k].ToString() + " " + yPlotCoordLine[k].ToString());
+                        rexFile.WriteLine(xPlotCoordLine[k].ToString(CultureInfo.InvariantCulture) + " " + yPlotCoordLine[k].ToString(CultureInfo.InvariantCulture));
                     }
                     rexFile.Close();
                     rexStatus = 0;

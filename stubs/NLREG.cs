@@ -163,9 +163,10 @@ namespace NLREGCOMLib
             return new[] { s.Substring(0, at).Trim(), s.Substring(at + 1).Trim() };
         }
 
+        /// <summary>Numbers in a command file take a decimal point, whatever the machine's culture.</summary>
         private static double Number(string s)
         {
-            return double.Parse(s, NumberStyles.Float, CultureInfo.CurrentCulture);
+            return double.Parse(s, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
         private int Declare(string name, double start)

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -52,6 +54,28 @@ namespace PntBreak2.Tests
                 });
                 Assert.Contains("Frequency Constraint:  1.5 <= F <= 2.5", Ui.Seen[1]);
                 Assert.StartsWith("Axis2 = 5.000 + 3.000 *  SinDeg( 2.000 * ( Axis1 + ", GlobalVars.theSineCurveFormula);
+            });
+        }
+
+        [Fact]
+        public void TheFitsWorkWhereTheDecimalSeparatorIsAComma()
+        {
+            Ui.With(f =>
+            {
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    FitSine(f, Ui.Press("btnOK"));
+                    Assert.StartsWith("Axis2 = 5,000 + 3,000 *  SinDeg( 2,000 * ( Axis1 + ", GlobalVars.theSineCurveFormula);
+                    double[] x = { 0, 0.5, 2, 3, 4 };
+                    FitLine(f, x, x.Select(v => 2 * v + 1).ToArray(), Ui.Press("btnOK"));
+                    Assert.Equal("Axis2 =  ( 2,000 * Axis1 ) + 1,000", GlobalVars.theLineCurveFormula);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             });
         }
 
