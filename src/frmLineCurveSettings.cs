@@ -29,8 +29,8 @@ namespace PntBreak2 {
         }
 
         /// <summary>
-        /// Any required coordinate left blank sets IsValidEntry to false, which reports the problem
-        /// and switches the constraint off rather than keeping old values.
+        /// Any required coordinate left blank or not a number sets IsValidEntry to false, which
+        /// reports the problem and switches the constraint off rather than keeping old values.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e){
             bool IsValidEntry;
@@ -44,25 +44,26 @@ namespace PntBreak2 {
                 temparoo =0;
                 if (txtConstrainX.Text != null && txtConstrainX.Text.Trim() != "" ){
                 if(GlobalVars.HAxisPlot==1 || GlobalVars.VAxisPlot==1){
-                        // A text that does not parse still passes the blank check and stores 0,
-                        // since temparoo is reset to 0 on failure.
-                        double.TryParse(txtConstrainX.Text,out temparoo);
-                        GlobalVars.LineConstrainX = temparoo;
-                        // Skipping ahead avoids marking a filled, required coordinate as invalid.
-                        goto LabelPleat1;
+                        // A text that does not parse falls through and counts as invalid below.
+                        if (double.TryParse(txtConstrainX.Text,out temparoo)){
+                            GlobalVars.LineConstrainX = temparoo;
+                            // Skipping ahead avoids marking a valid, required coordinate as invalid.
+                            goto LabelPleat1;
+                        }
                         }
                 }
-                // Reached when the box is blank or the axis is not plotted; only a blank required
-                // axis counts as invalid.
+                // Reached when the box is blank or not a number, or the axis is not plotted; only
+                // a required axis counts as invalid.
                 if(GlobalVars.HAxisPlot==1 || GlobalVars.VAxisPlot==1){
                     IsValidEntry = false; }
             LabelPleat1:
 
             if (txtConstrainY.Text != null && txtConstrainY.Text.Trim() != "" ){
                 if(GlobalVars.HAxisPlot==2 || GlobalVars.VAxisPlot==2){
-                        double.TryParse(txtConstrainY.Text,out temparoo);
-                        GlobalVars.LineConstrainY = temparoo;
-                        goto LabelPleat2;
+                        if (double.TryParse(txtConstrainY.Text,out temparoo)){
+                            GlobalVars.LineConstrainY = temparoo;
+                            goto LabelPleat2;
+                        }
                         }
                 }
                  if(GlobalVars.HAxisPlot==2 || GlobalVars.VAxisPlot==2){
@@ -71,9 +72,10 @@ namespace PntBreak2 {
 
             if (txtConstrainZ.Text != null && txtConstrainZ.Text.Trim() != "" ){
                 if(GlobalVars.HAxisPlot==3 || GlobalVars.VAxisPlot==3){
-                        double.TryParse(txtConstrainZ.Text,out temparoo);
-                        GlobalVars.LineConstrainZ = temparoo;
-                        goto LabelPleat3;
+                        if (double.TryParse(txtConstrainZ.Text,out temparoo)){
+                            GlobalVars.LineConstrainZ = temparoo;
+                            goto LabelPleat3;
+                        }
                         }
                 }
                  if(GlobalVars.HAxisPlot==3 || GlobalVars.VAxisPlot==3){

@@ -142,6 +142,17 @@ namespace PntBreak2.Tests
                 // the constraint point (2, 15) lies 10 above the unconstrained line 2x + 1 at x = 2
                 Assert.True(m * 2 + b > 5 + 1, GlobalVars.theLineCurveFormula);
                 Assert.Contains("calc'd dist {PC to fitted line}= ", result);
+
+                // a coordinate that is not a number is refused, and the line is fitted without the constraint
+                FitLine(f, x, y, s =>
+                {
+                    Ui.Find<CheckBox>(s, "cbConstrainPt").Checked = true;
+                    Ui.Find<TextBox>(s, "txtConstrainX").Text = "two";
+                    Ui.Press("btnOK")(s);
+                }, Ui.Ok);
+                Assert.StartsWith("Problem with Line Constraint:", Ui.Seen[Ui.Seen.Count - 3]);
+                Assert.False(GlobalVars.boolConstrainLine);
+                Assert.Equal("Axis2 =  ( 2.000 * Axis1 ) + 1.000", GlobalVars.theLineCurveFormula);
             });
         }
 
