@@ -9,8 +9,8 @@ namespace PntBreak2
 		private void lblInfoBox_Click(object sender, EventArgs e)
 		{
 			// The text is trimmed before copying, so surrounding whitespace never reaches the
-			// clipboard.
-			Clipboard.SetText(lblInfoBox.Text.Trim());
+			// clipboard; an empty text, which the clipboard refuses, copies nothing.
+			if (lblInfoBox.Text.Trim() != "") { Clipboard.SetText(lblInfoBox.Text.Trim()); }
 		}
 		private void fit_ToolStripMenuItem_Click(object sender, EventArgs e)
 		{

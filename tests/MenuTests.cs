@@ -89,6 +89,9 @@ namespace PntBreak2.Tests
                 f.lblInfoBox.Text = "  some info ";
                 Ui.Raise(f.lblInfoBox, "OnClick", EventArgs.Empty);
                 Assert.Equal("some info", Clipboard.GetText());
+                f.lblInfoBox.Text = " ";
+                Ui.Raise(f.lblInfoBox, "OnClick", EventArgs.Empty);
+                Assert.Equal("some info", Clipboard.GetText());
                 Ui.Raise(f.chart1, "OnKeyDown", new KeyEventArgs(Keys.Escape));
                 Assert.Equal("ESC", GlobalVars.aPressedKey);
             });
