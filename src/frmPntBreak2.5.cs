@@ -690,10 +690,10 @@ namespace PntBreak2
               strWriter.WriteLine("Report START: " + dt.ToString());
               strWriter.WriteLine("report file= " + FullPath.Trim());
               strWriter.WriteLine();
-              // The image sits beside the report: dots in the path become "~" and ".bmp" is
-              // appended. For example, "rpt.txt" becomes "rpt~txt.bmp".
-              s = FullPath.Replace(".", "~").Trim() + ".bmp";
-              chart1.MasterPane.GetImage().Save(s);
+              // The image sits beside the report: dots in the file name, not in its folder,
+              // become "~" and ".bmp" is appended. For example, "rpt.txt" becomes "rpt~txt.bmp".
+              s = Path.Combine(Path.GetDirectoryName(FullPath), Path.GetFileName(FullPath).Replace(".", "~")).Trim() + ".bmp";
+              using (Image plotImage = chart1.MasterPane.GetImage()) { plotImage.Save(s); }
               strWriter.WriteLine("plot image=  " + s);
               strWriter.WriteLine();
               strWriter.WriteLine(msgReport);

@@ -638,10 +638,11 @@ namespace PntBreak2
                             aSW.WriteLine("Report START: " + RptTime.ToString());
                             aSW.WriteLine("report file= " + reportFilename.Trim());
                             aSW.WriteLine();
-                            // Dots are replaced so the image name keeps the report name as a stem.
-                            // For example, "a.txt" becomes "a~txt.bmp".
-                            plotImageFileName = reportFilename.Replace(".", "~").Trim() + ".bmp";
-                            chart1.MasterPane.GetImage().Save(plotImageFileName);
+                            // Dots in the file name, not in its folder, are replaced so the image
+                            // name keeps the report name as a stem. For example, "a.txt" becomes
+                            // "a~txt.bmp".
+                            plotImageFileName = Path.Combine(Path.GetDirectoryName(reportFilename), Path.GetFileName(reportFilename).Replace(".", "~")).Trim() + ".bmp";
+                            using (Image plotImage = chart1.MasterPane.GetImage()) { plotImage.Save(plotImageFileName); }
                             aSW.WriteLine("plot image=  " + plotImageFileName);
                             aSW.WriteLine();
                             aSW.WriteLine(eq1);  //get solutions params

@@ -171,8 +171,10 @@ namespace PntBreak2.Tests
         [Fact]
         public void TheLineFitSavesItsReportAndImageWhereTheUserSays()
         {
-            string report = Path.Combine(Path.GetTempPath(), "line-report.txt");
-            string image = Path.Combine(Path.GetTempPath(), "line-report~txt.bmp");
+            // a dot in the folder's name stays; the one in the file's name makes the image's name
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "pb2.reports")).FullName;
+            string report = Path.Combine(folder, "line-report.txt");
+            string image = Path.Combine(folder, "line-report~txt.bmp");
             File.Delete(report);
             File.Delete(image);
             Ui.With(f =>
