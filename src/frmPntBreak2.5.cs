@@ -200,22 +200,12 @@ namespace PntBreak2
         }
         if (GlobalVars.SineCurveXunits.StartsWith("OTHER,"))
         {
-          char[] Delimiter = { ',' };
-          string[] strarray2 = new string[0];
-          Array.Resize(ref strarray2, 2);
-          // "OTHER,<n>" carries the units per cycle after the first comma. A missing part leaves
-          // the value at 1. A part that does not parse gives 0 through TryParse, which makes the
-          // starting frequency 0.
-          strarray2 = GlobalVars.SineCurveXunits.Split(Delimiter, 2);
-          double tempConvert = 1;
-          if ((strarray2.GetUpperBound(0) >= 1))
-          {
-            double.TryParse(strarray2[1], out tempConvert);
-          }
-          apples = tempConvert / DblPeriod;
+          // "OTHER,<n>" carries the units per cycle after the first comma, but OTHER units are
+          // fitted with the degree sine SIND, like DEG, so the starting frequency is 360 /
+          // period whatever n is.
+          apples = 360d / DblPeriod;
         }
-        // The period is already taken as an absolute value, but a negative OTHER cycle value would
-        // still give a negative frequency, so the sign is dropped.
+        // The period is already taken as an absolute value; the sign is dropped all the same.
         apples = Math.Abs(apples);
 
         // Starting phase is small but nonzero: 1 for DEG and GON, 0.02 for RAD; OTHER keeps 0.

@@ -13,6 +13,7 @@ namespace PntBreak2
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            string previousXunits = GlobalVars.SineCurveXunits;
             GlobalVars.SineCurveXunits = "";
             if (rbDEGREEs.Checked)
             {
@@ -55,10 +56,10 @@ namespace PntBreak2
                     prompt = prompt + "Expecting a positive number." + (Char)10;
                     prompt = prompt + "[Ok] terminated.";
                     MessageBox.Show(prompt, "Sine Curve X Units, estimate:");
-                    // The entered text is kept in the setting even though it was rejected. The
-                    // return skips Close, so the dialog stays open for a corrected entry and the
-                    // frequency and density fields are left unsaved.
-                    GlobalVars.SineCurveXunits = "OTHER," + txtXunitsPerCycle.Text.Trim();
+                    // The rejected text is not kept: the setting goes back to its value before
+                    // OK. The return skips Close, so the dialog stays open for a corrected entry
+                    // and the frequency and density fields are left unsaved.
+                    GlobalVars.SineCurveXunits = previousXunits;
                     return; //do not go any further
                 }
             }

@@ -58,6 +58,32 @@ namespace PntBreak2.Tests
         }
 
         [Fact]
+        public void OtherUnitsFitWhateverTheirCycleAndARefusedCycleIsNotKept()
+        {
+            Ui.With(f =>
+            {
+                FitSine(f, s =>
+                {
+                    Ui.Find<RadioButton>(s, "rbOTHER").Checked = true;
+                    Ui.Find<TextBox>(s, "txtXunitsPerCycle").Text = "0";
+                    // the refusal keeps the dialog open; the user then closes it
+                    s.BeginInvoke(new Action(() => { Ui.Find<Button>(s, "btnOK").PerformClick(); s.Close(); }));
+                }, Ui.Ok);
+                Assert.StartsWith("Problem with OTHER x units definition.", Ui.Seen[1]);
+                Assert.Equal("DEG", GlobalVars.SineCurveXunits);
+
+                FitSine(f, s =>
+                {
+                    Ui.Find<RadioButton>(s, "rbOTHER").Checked = true;
+                    Ui.Find<TextBox>(s, "txtXunitsPerCycle").Text = "10";
+                    Ui.Press("btnOK")(s);
+                });
+                Assert.Equal("OTHER,10", GlobalVars.SineCurveXunits);
+                Assert.StartsWith("Axis2 = 5.000 + 3.000 *  SinDeg( 2.000 * ( Axis1 + ", GlobalVars.theSineCurveFormula);
+            });
+        }
+
+        [Fact]
         public void TheFitsWorkWhereTheDecimalSeparatorIsAComma()
         {
             Ui.With(f =>
