@@ -447,12 +447,12 @@ namespace PntBreak2
 
             SymbolType S = SymbolType.Plus;
 
-            // Curves other than the current scatter reference are emptied of points, not removed
-            // from CurveList. Any curve that is not the current scatter curve stops drawing but
-            // keeps its place in the list.
+            // Every curve, the previous scatter curve included, is emptied of points, not removed
+            // from CurveList: it stops drawing but keeps its place in the list, and the new
+            // scatter curve added below takes over.
             for (int i = 0; i <= chart1.GraphPane.CurveList.Count - 1; i++)
             {
-                if (chart1.GraphPane.CurveList[i] != ScatterPoints) { chart1.GraphPane.CurveList[i].Clear(); }
+                chart1.GraphPane.CurveList[i].Clear();
             }
             chart1.Refresh();
  

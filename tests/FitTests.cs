@@ -33,6 +33,8 @@ namespace PntBreak2.Tests
                 Assert.Equal(5 + 3 * Math.Sin(2 * (165 + 10) * Math.PI / 180), GlobalVars.aSineCurve.Points[99].Y, 3);
                 Assert.Equal(GlobalVars.theSineCurveFormula, f.chart1.GraphPane.Title.Text);
                 Assert.True(f.Enabled, "the main window takes clicks after the fit");
+                // the points are drawn once, not also by the scatter curve from before the fit
+                Assert.Single(f.chart1.GraphPane.CurveList.Where(c => c.Points.Count > 0 && ((ZedGraph.LineItem)c).Symbol.Type == ZedGraph.SymbolType.Plus));
 
                 Ui.Menu(f, "Analysis", "Fit", "Clear");
                 Assert.Equal(0, GlobalVars.aSineCurve.Points.Count);
