@@ -292,6 +292,8 @@ namespace PntBreak2
             GlobalVars.ZrawCoord[I] = Convert.ToDouble((string)null);
           }
 
+          // An Esc pressed before this load began must not stop it.
+          GlobalVars.aPressedKey = "";
           // RowNext moves in step with I, one file line per pass, so slot Index = RowNext - 1
           // always matches its line. Blank lines leave their slot at the defaults.
           for (I = 0; I <= GlobalVars.XrawCoord.GetUpperBound(0); I++)
