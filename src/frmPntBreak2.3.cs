@@ -500,13 +500,14 @@ namespace PntBreak2
               }
               frmstandbywait.theStdBy_Message.Text = "StandBy";
               Application.DoEvents();
-              Array.Resize(ref GlobalVars.NameCoord, RecsLeft);
-              Array.Resize(ref GlobalVars.XrawCoord, RecsLeft);
-              Array.Resize(ref GlobalVars.YrawCoord, RecsLeft);
-              Array.Resize(ref GlobalVars.ZrawCoord, RecsLeft);
+              // The copies are cut to the records kept, since a nameless record whose
+              // coordinates sum to 0 is dropped without being counted in Wrongs.
+              Array.Resize(ref NameCoordTmp, RecsLeftCount + 1);
+              Array.Resize(ref XrawCoordTmp, RecsLeftCount + 1);
+              Array.Resize(ref YrawCoordTmp, RecsLeftCount + 1);
+              Array.Resize(ref ZrawCoordTmp, RecsLeftCount + 1);
 
-              // The working arrays are replaced by the compacted copies. The Resize calls before
-              // this only size arrays that are then discarded.
+              // The working arrays are replaced by the compacted copies.
               GlobalVars.NameCoord = NameCoordTmp;
               GlobalVars.XrawCoord = XrawCoordTmp;
               GlobalVars.YrawCoord = YrawCoordTmp;
@@ -904,6 +905,7 @@ namespace PntBreak2
 
     public void SaveScreenPositions()
     {
+      System.IO.StreamWriter strFile = null;
       try
       {
         string strScreenPositionsFileSpec;
@@ -912,7 +914,7 @@ namespace PntBreak2
         // CreateText overwrites the file. Ten lines are written in a fixed order: screen height
         // and width, the active form's top, left, height and width, then this form's top, left,
         // height and width. The reader must use the same order.
-        System.IO.StreamWriter strFile = System.IO.File.CreateText(strScreenPositionsFileSpec);
+        strFile = System.IO.File.CreateText(strScreenPositionsFileSpec);
         string strMsg;
         strMsg = "";
         strMsg = Screen.PrimaryScreen.Bounds.Height.ToString();
@@ -921,7 +923,7 @@ namespace PntBreak2
         strFile.WriteLine(strMsg);
 
         // Form.ActiveForm is null when no form of this application is active. The resulting
-        // exception reaches the catch, and the file is left incomplete.
+        // exception reaches the catch, which closes the file, left incomplete.
         strMsg = Form.ActiveForm.Top.ToString();
         strFile.WriteLine(strMsg);
         strMsg = Form.ActiveForm.Left.ToString();
@@ -945,6 +947,7 @@ namespace PntBreak2
       }
       catch (Exception ex)
       {
+        if (strFile != null) { strFile.Close(); }
         string strExMsg = ex.Message + "\n";
         strExMsg = strExMsg + "Insure that PntBreak2 is running under Full Access (Administrator);\n";
         strExMsg = strExMsg + "Full Read & Write Access must be available to the folder where ";
