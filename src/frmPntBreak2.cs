@@ -200,7 +200,7 @@ namespace PntBreak2
               Array.Resize(ref csArray2, 0);
               // With no points there is nothing to plot, and Max/Min on the coordinate arrays
               // would throw on an empty sequence.
-              if (NameCoordToPlot.GetLength(0) < 1 ) {chart1.IsEnableWheelZoom = true; return;}
+              if (NameCoordToPlot.GetLength(0) < 1 ) {chart1.IsEnableWheelZoom = true; frmStandBy.Close(); Cursor.Current = Cursors.Default; return;}
 
               // A lone point is paired with a dummy point "?" at the origin so that Max and Min
               // give a non-zero span. For example, a single point at (5, 7) gives a range of 0..5
@@ -297,8 +297,8 @@ namespace PntBreak2
                 aBottom = bounds.Bottom;
                 aRight = bounds.Right;
                 BigFlag = false;
-                // A form that sticks out past any edge of the working area is moved back. A
-                // computed position below 1 falls back to 25 px.
+                // A form that sticks out past any edge of the working area is centred in it. A
+                // computed position less than 1 px inside the area falls back to 25 px inside.
                 if (this.Top < aTop) { BigFlag = true; }
                 if (this.Left < aLeft) { BigFlag = true; }
                 if (this.Bottom > aBottom) { BigFlag = true; }
@@ -306,10 +306,10 @@ namespace PntBreak2
 
                 if (BigFlag == true)
                 {
-                    this.Top = (aBottom - aTop - this.Height) / 2;
-                    if (this.Top < 1) { this.Top = 25; }
-                    this.Left = (aRight - aLeft - this.Width) / 2;
-                    if (this.Left < 1) { this.Left = 25; }
+                    this.Top = aTop + (aBottom - aTop - this.Height) / 2;
+                    if (this.Top < aTop + 1) { this.Top = aTop + 25; }
+                    this.Left = aLeft + (aRight - aLeft - this.Width) / 2;
+                    if (this.Left < aLeft + 1) { this.Left = aLeft + 25; }
                 }
 
                 Application.DoEvents();
@@ -725,12 +725,12 @@ namespace PntBreak2
         }
 
         /// <summary>
-        /// Does the same size bump on whichever form is active, so that the whisker layout is
-        /// redrawn. Nothing happens when no form of the application is active.
+        /// Does the same size bump on this form, not on whichever form is active (the stand-by
+        /// form may be), so that the whisker layout is redrawn.
         /// </summary>
         private void BumpPntBreak2Form()
         {
-            Form aFormx = ActiveForm;
+            Form aFormx = this;
             if (aFormx != null)
             {
                 aFormx.Focus();
