@@ -292,7 +292,7 @@ namespace PntBreak2
 
         retVal = 0;
         retVal = ocom.Initialize(0);
-        // The CompileFile result is what gates the reporting at 275; the Initialize result is
+        // The CompileFile and Compute results gate the reporting below; the Initialize result is
         // overwritten.
         retVal = ocom.CompileFile((strpath));
 
@@ -300,7 +300,7 @@ namespace PntBreak2
         long computeRet = ocom.Compute();
 
         #region report mean values
-        if ((retVal >= 1))
+        if ((retVal >= 1) && (computeRet >= 1))
         {
           double Fo, A, F, Phi;
           // Index 0 of each parameter refers to the fitted value after Compute.
@@ -746,7 +746,8 @@ namespace PntBreak2
           #endregion register best fit Sine curve values; msg
         } else
         {
-          // Reached when CompileFile returned less than 1; the chart has already been cleared.
+          // Reached when CompileFile or Compute returned less than 1; the chart has already been
+          // cleared.
           Cursor.Current = Cursors.Default;
           msg = "Unable to fit the data." + '\n';
           msg += "Procedure Terminated.";

@@ -262,11 +262,11 @@ namespace PntBreak2
                     rexFile.Close();
                     rexStatus = 0;
                     rexVariableUsed = 0;
-                    // Only the status returned by CompileFile is kept. A value of 1 or more is
-                    // taken as a usable fit below.
+                    // The status returned by CompileFile is kept unless Compute fails. A value of
+                    // 1 or more is taken as a usable fit below.
                     rexStatus = rexNLreg.Initialize(ref rexVariableUsed);
                     rexStatus = rexNLreg.CompileFile(NL_REGfilepath);
-                    rexNLreg.Compute();
+                    if (rexNLreg.Compute() < 1) { rexStatus = 0; }
                 }
                 // These sentinel values are replaced whenever the regression result is read. In
                 // the all-duplicates path they are never used in the report.
