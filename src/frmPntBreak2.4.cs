@@ -271,7 +271,7 @@ namespace PntBreak2
 					{
 						
 						//update progress; display to stand-by
-						tmpPercent = (tmpIdx / Convert.ToDouble(tmpUpper + 1)) * 100;
+						tmpPercent = (tmpIdx / Convert.ToDouble(tmpPickCount + 1)) * 100;
 						frmStandBy2.theStdBy_Message.Text = "Stand-By; " + tmpPercent.ToString("##0") + " % complete";
 						Application.DoEvents();
 						
@@ -452,7 +452,7 @@ namespace PntBreak2
 			frmPickBox1.lblPrompt.Text = "raw data listed:";
 			
 			
-			// The pick form is disposed only when the user closes with OK.
+			// The pick form is disposed however the user closes it.
 			if (frmPickBox1.ShowDialog(this) == DialogResult.OK)
 			{
 
@@ -464,6 +464,10 @@ namespace PntBreak2
 				frmPickBox1.ListBoxRecord = new string[0];
 				
 				
+			}
+			else
+			{
+				frmPickBox1.Dispose();
 			}
 			
 		}

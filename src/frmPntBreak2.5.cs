@@ -169,6 +169,7 @@ namespace PntBreak2
 
         frmSineCurveXunits formSineCurveXunits = new PntBreak2.frmSineCurveXunits();
         formSineCurveXunits.ShowDialog();
+        formSineCurveXunits.Dispose();
         // The drawn curve always gets more samples than there are data points, at least count + 1.
         if (GlobalVars.aSineCurveDensity < (double)dblarrayX.GetLength(0))
         {

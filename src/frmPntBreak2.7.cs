@@ -122,6 +122,7 @@ namespace PntBreak2
                 solnLabel = msg;
                 theLineCurveSetForm1 = new frmLineCurveSettings();
                 theLineCurveSetForm1.ShowDialog();
+                theLineCurveSetForm1.Dispose();
 
                 Cursor.Current = Cursors.WaitCursor;
                 Application.DoEvents();
