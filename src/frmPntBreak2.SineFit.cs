@@ -120,7 +120,7 @@ namespace PntBreak2
         double sineInitialOffset = avgY;
 
         Ymin = dblarrayY.Min();
-        // Both X positions start at this marker value. The passes at 131 and 142 replace a
+        // Both X positions start at this marker value. The fallback passes below replace a
         // position only if it still holds the marker.
         Xmax_at_Ymin = 9191.1919;
         Ymax = dblarrayY.Max();
@@ -239,7 +239,7 @@ namespace PntBreak2
 
         sw.WriteLine(@"Variables X,Y;");
         // Parameters are declared in the order Offset, Amplitude, Frequency, Phi. ParameterValue
-        // indices 0 to 3 at 278 rely on this order.
+        // indices 0 to 3 below rely on this order.
         sw.WriteLine(@"Parameter Offset = " + sineInitialOffset.ToString(CultureInfo.InvariantCulture) + ";");
         sw.WriteLine(@"Parameter Amplitude = " + sineInitialAmpl.ToString(CultureInfo.InvariantCulture) + ";");
         sw.WriteLine(@"Parameter Frequency = " + convert_factor.ToString(CultureInfo.InvariantCulture) + ";");
@@ -408,7 +408,7 @@ namespace PntBreak2
             if (ipt == 0)
             {
               worstdV = dVs[ipt];
-              // worstdVpt is 1-based, so the lookup at 504 subtracts 1. The first point seeds the
+              // worstdVpt is 1-based, so the report's lookup subtracts 1. The first point seeds the
               // maximum, so ties keep the earliest point.
               worstdVpt = ipt + 1;
             } else if (dVs[ipt] > worstdV)

@@ -673,7 +673,7 @@ namespace PntBreak2
                             GlobalVars.Whiskers_aWorstFit = aPointZ[0];
                             // Strips the marker prefix from the first record's name. That prefix
                             // begins with a double quote, so the trimmed name must start with it.
-                            // StartsWith at 588 compares the upper-cased name, so the prefix
+                            // The StartsWith check above compares the upper-cased name, so the prefix
                             // length still lines up.
                             GlobalVars.Whiskers_aWorstFitPtName = aFileName[0].Trim().Remove(0, Whiskers_proof_info.Length);
                             char Find = Convert.ToChar(@"""");
@@ -718,7 +718,7 @@ namespace PntBreak2
                             Array.Resize(ref aPointZs2, 0);
                             // Reloads the stored settings before overriding them, so the whiskers
                             // overrides are applied on top of the saved values and then written
-                            // back at 682.
+                            // back below.
                             theSettings.ReadSettings();
                             this.chart1.GraphPane.Title.Text = "Whiskers View:";
                             // Whiskers view turns hover text off and labelling off, with an
@@ -824,7 +824,7 @@ namespace PntBreak2
                 {
                     MessageBox.Show("Data Base Not Found");
                     // A one-element array holding an empty name signals failure to the caller.
-                    // GetCmdLineData checks for this pattern at 555.
+                    // GetCmdLineData checks for this pattern.
                     Array.Resize(ref FileNameN, 1);
                     FileNameN[0] = "";
                     return;
