@@ -287,9 +287,9 @@ namespace PntBreak2
           for (I = 0; I <= GlobalVars.XrawCoord.GetUpperBound(0); I++)
           {
             GlobalVars.NameCoord[I] = "";
-            GlobalVars.XrawCoord[I] = Convert.ToDouble((string)null);
-            GlobalVars.YrawCoord[I] = Convert.ToDouble((string)null);
-            GlobalVars.ZrawCoord[I] = Convert.ToDouble((string)null);
+            GlobalVars.XrawCoord[I] = 0;
+            GlobalVars.YrawCoord[I] = 0;
+            GlobalVars.ZrawCoord[I] = 0;
           }
 
           // An Esc pressed before this load began must not stop it.
@@ -435,8 +435,8 @@ namespace PntBreak2
               TktCode = TktCode + "\n";
               TktCode = TktCode + "\n";
               TktCode = TktCode + "Warning:\n";
-              TktCode = TktCode + Convert.ToInt32(Wrongs) + " records contain UnExpected or Blank Format;\n";
-              TktCode = TktCode + Convert.ToInt32(PtRecsRead) + " of the " + Convert.ToInt32(Wrongs) + " records are Blank;\n";
+              TktCode = TktCode + Wrongs + " records contain UnExpected or Blank Format;\n";
+              TktCode = TktCode + PtRecsRead + " of the " + Wrongs + " records are Blank;\n";
               TktCode = TktCode + "UnExpected & Blank records will be ignored.\n";
               TktCode = TktCode + "\n";
               MessageBox.Show(TktCode);
@@ -791,7 +791,7 @@ namespace PntBreak2
       SaveAboutMsg = SaveAboutMsg + Application.ProductVersion + "\n";
       SaveAboutMsg = SaveAboutMsg + "\n";
       SaveAboutMsg = SaveAboutMsg + "End User License Agreement (EULA):\n";
-      SaveAboutMsg = SaveAboutMsg + Application.StartupPath.ToString() + '\\' + "UserEULAview.pdf\n";
+      SaveAboutMsg = SaveAboutMsg + Application.StartupPath + '\\' + "UserEULAview.pdf\n";
       SaveAboutMsg = SaveAboutMsg + "\n";
       SaveAboutMsg = SaveAboutMsg + "(C) 2015-2016, Example Instruments Co., All Rights Reserved.\n";
       SaveAboutMsg = SaveAboutMsg + "\n";

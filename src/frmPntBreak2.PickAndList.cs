@@ -200,14 +200,14 @@ namespace PntBreak2
 					string tmpMessage = "";
 					
 					//clear prevoiusly plotted items (except axes)
-					for (int tmpItem = 0; tmpItem <= ((System.Collections.Generic.List<ZedGraph.CurveItem>) chart1.GraphPane.CurveList).Count - 1; tmpItem++)
+					for (int tmpItem = 0; tmpItem <= chart1.GraphPane.CurveList.Count - 1; tmpItem++)
 					{
 						// The first pass empties every curve except ScatterPoints. The scatter
 						// curve is emptied in a second pass, only after the curve arrays are reset
 						// and all curves are hidden.
-						if (((System.Collections.Generic.List<ZedGraph.CurveItem>) chart1.GraphPane.CurveList)[tmpItem] != ScatterPoints)
+						if (chart1.GraphPane.CurveList[tmpItem] != ScatterPoints)
 						{
-							((System.Collections.Generic.List<ZedGraph.CurveItem>) chart1.GraphPane.CurveList)[tmpItem].Clear();
+							chart1.GraphPane.CurveList[tmpItem].Clear();
 						}
 
 					}
@@ -224,11 +224,11 @@ namespace PntBreak2
 					Application.DoEvents();
 					
 					
-					for (int tmpItem = 0; tmpItem <= ((System.Collections.Generic.List<ZedGraph.CurveItem>) chart1.GraphPane.CurveList).Count - 1; tmpItem++)
+					for (int tmpItem = 0; tmpItem <= chart1.GraphPane.CurveList.Count - 1; tmpItem++)
 					{
-						if (((System.Collections.Generic.List<ZedGraph.CurveItem>) chart1.GraphPane.CurveList)[tmpItem] == ScatterPoints)
+						if (chart1.GraphPane.CurveList[tmpItem] == ScatterPoints)
 						{
-							((System.Collections.Generic.List<ZedGraph.CurveItem>) chart1.GraphPane.CurveList)[tmpItem].Clear();
+							chart1.GraphPane.CurveList[tmpItem].Clear();
 						}
 
 					}

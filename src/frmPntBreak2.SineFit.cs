@@ -87,7 +87,7 @@ namespace PntBreak2
         msg = msg + stringY + " = O + (A * Sine[F * (" + stringX + " + Phi)])" + '\n';
         msg += "           -where-" + '\n';
         msg = msg + "       O = sine curve centerline Offset on " + stringY + '\n';
-        msg = (string)(msg + "       A = Amplitude of sine curve on " + stringY + '\n');
+        msg = msg + "       A = Amplitude of sine curve on " + stringY + '\n';
         msg += "       F = sine curve Frequency;" + '\n';
         msg = msg + "       Phi = Phase shift on " + stringX + '\n';
         msg += "       Sine wave travels/repeats Horizontally.";
@@ -171,7 +171,7 @@ namespace PntBreak2
         formSineCurveXunits.ShowDialog();
         formSineCurveXunits.Dispose();
         // The drawn curve always gets more samples than there are data points, at least count + 1.
-        if (GlobalVars.aSineCurveDensity < (double)dblarrayX.GetLength(0))
+        if (GlobalVars.aSineCurveDensity < dblarrayX.GetLength(0))
         {
           GlobalVars.aSineCurveDensity = dblarrayX.GetLength(0) + 1;
         }
@@ -229,8 +229,8 @@ namespace PntBreak2
 
         ocom = new NLREGCOMLib.NLREG();
         //generate NLREG commands file
-        strfile = ("BFsine.txt").ToString();
-        strpath = (Application.StartupPath + '\\' + strfile).ToString();
+        strfile = "BFsine.txt";
+        strpath = Application.StartupPath + '\\' + strfile;
         sw = System.IO.File.CreateText(strpath);
 
         #region sw.begin
@@ -305,10 +305,10 @@ namespace PntBreak2
         {
           double Fo, A, F, Phi;
           // Index 0 of each parameter refers to the fitted value after Compute.
-          Fo = (double)ocom.ParameterValue(0, 0);
-          A = (double)ocom.ParameterValue(1, 0);
-          F = (double)ocom.ParameterValue(2, 0);
-          Phi = (double)ocom.ParameterValue(3, 0);
+          Fo = ocom.ParameterValue(0, 0);
+          A = ocom.ParameterValue(1, 0);
+          F = ocom.ParameterValue(2, 0);
+          Phi = ocom.ParameterValue(3, 0);
           string strSineAxis1 = "";
           string strSineAxis2 = "";
 
@@ -514,7 +514,7 @@ namespace PntBreak2
           msg += '\n';
           msg += '\n';
           msg += "user Sine Curve Settings:" + '\n';
-          msg += "   Horizontal Axis Units {est}=  " + GlobalVars.SineCurveXunits.ToString() + '\n';
+          msg += "   Horizontal Axis Units {est}=  " + GlobalVars.SineCurveXunits + '\n';
 
           if ((GlobalVars.boolConstrainFreq))
           {

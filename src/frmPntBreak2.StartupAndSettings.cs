@@ -471,7 +471,7 @@ namespace PntBreak2
             #region Initialize the graph parameters.::
             int GridCount = 4;
             // PointsInterval = 67e6 * 4 = 268e6, which a float holds exactly.
-            float PointsInterval = (float)(67.0 * (Math.Pow(10.0, 6.00)) * (double)GridCount);
+            float PointsInterval = (float)(67.0 * (Math.Pow(10.0, 6.00)) * GridCount);
             // aMaxAxisValue = sqrt((268e6 / 4)^2 / 3) = 67e6 / sqrt(3), which is about 38.68
             // million after truncation to int. This is the largest per-axis value whose three-axis
             // vector length stays at 67e6.

@@ -248,8 +248,8 @@ namespace PntBreak2
                 chart1.IsShowPointValues = false;
                 chart1.PointValueFormat = "#";
 
-                ((MinorGrid)chart1.GraphPane.XAxis.MajorGrid).IsVisible = false;
-                ((MinorGrid)chart1.GraphPane.YAxis.MajorGrid).IsVisible = false;
+                chart1.GraphPane.XAxis.MajorGrid.IsVisible = false;
+                chart1.GraphPane.YAxis.MajorGrid.IsVisible = false;
                 chart1.GraphPane.XAxis.MinorGrid.IsVisible = false;
                 chart1.GraphPane.YAxis.MinorGrid.IsVisible = false;
                 chart1.GraphPane.XAxis.Scale.IsVisible = false;
