@@ -55,14 +55,12 @@ namespace PntBreak2
             double pointNumHighDist;
             double xMax, xMin, yMax, yMin;
             double ybFit;
-            double timesCountedAsPOS;
             double stepValue;
             string VString, HString;
 
 
             DialogResult res3;
 
-            bool boolWantLineCoords;
             bool boolWantDistToline;
             string solnLabel;
 
@@ -72,7 +70,7 @@ namespace PntBreak2
             DialogResult result1;
             string plotImageFileName;
             System.IO.FileInfo aFileInfo;  //used for report Save
-            bool fileNameIsGood, boolPrepareSave;
+            bool fileNameIsGood;
             bool boolReportOpen;
             System.IO.StreamWriter aSW;
 
@@ -282,7 +280,7 @@ namespace PntBreak2
                         // Parameter index 0 is M and index 1 is B, following the order they are
                         // declared in the model file.
                         mNLREG = rexNLreg.get_ParameterValue(ref rexVariableUsed, ref rexMissing);
-                        rexVariableUsed = 0 + 1;
+                        rexVariableUsed = 1;
                         rexMissing = 0;
                         bNLREG = rexNLreg.get_ParameterValue(ref rexVariableUsed, ref rexMissing);
                     }
@@ -360,10 +358,9 @@ namespace PntBreak2
                         ybFit = xMin - xMax;
                         stepValue = yMin - yMax;
 
-                        timesCountedAsPOS = 0;
                         for (lastCharPosit = 0; lastCharPosit <= xPlotCoordLine.GetUpperBound(0); lastCharPosit++)
                         {
-                            GlobalMethods.Dist1PointToLine(xPlotCoordLine[lastCharPosit], yPlotCoordLine[lastCharPosit], timesCountedAsPOS, ybFit, stepValue, timesCountedAsPOS, xMax, yMax, timesCountedAsPOS, out squareResid_FD);
+                            GlobalMethods.Dist1PointToLine(xPlotCoordLine[lastCharPosit], yPlotCoordLine[lastCharPosit], 0, ybFit, stepValue, 0, xMax, yMax, 0, out squareResid_FD);
                             aOrthoDistFit[lastCharPosit] = Math.Abs(squareResid_FD);
                             // The first point seeds the worst fit. Later points replace it only
                             // when strictly larger, so a tie keeps the earliest point.
@@ -533,7 +530,6 @@ namespace PntBreak2
                     msg = msg + "save  Report & Image  for this curve  ?";
                     res3 = MessageBox.Show(msg, "Fitted Line Equation Parameters/Statistics:", MessageBoxButtons.OKCancel);
 
-                    boolWantLineCoords = false;
                     boolWantDistToline = false;
                     reportFilename = "";
                     if (res3 == DialogResult.Cancel)
@@ -621,10 +617,7 @@ namespace PntBreak2
                     }
 
 
-                    boolPrepareSave = false;
-                    if (fileNameIsGood) { boolPrepareSave = true; }
-
-                    if (boolPrepareSave)
+                    if (fileNameIsGood)
                     {
                     
                         boolReportOpen = false;

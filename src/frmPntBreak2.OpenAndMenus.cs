@@ -111,7 +111,6 @@ namespace PntBreak2
             // Ignore is treated like Cancel below: the file name stays empty and the procedure
             // ends with "No File Selected".
             StatusOFD = DialogResult.Ignore;
-            string xMsg = e.ToString();
             // this lets processing continue if caught exception indicates none of 3 conditions needed for this routine
           }
           if (StatusOFD == DialogResult.OK)
@@ -157,15 +156,13 @@ namespace PntBreak2
 
           frmstandbywait.Show();
 
-          Int32 RecsInFile1 = 0; ;
           RecsInFile = 0;
 
           try
           {
             FileAll = System.IO.File.ReadAllLines(FileNameSpecAll);
-            RecsInFile1 = FileAll.GetUpperBound(0) + 1;
-            RecsInFile = RecsInFile1;
-            if (RecsInFile1 > MaxRecs2Allow)
+            RecsInFile = FileAll.GetUpperBound(0) + 1;
+            if (RecsInFile > MaxRecs2Allow)
             {
               GlobalVars.HoverPts = "";
               GlobalVars.LabelPts = "";

@@ -235,14 +235,12 @@ namespace PntBreak2
 
         #region sw.begin
 
-        double convert_factor = apples;
-
         sw.WriteLine(@"Variables X,Y;");
         // Parameters are declared in the order Offset, Amplitude, Frequency, Phi. ParameterValue
         // indices 0 to 3 below rely on this order.
         sw.WriteLine(@"Parameter Offset = " + sineInitialOffset.ToString(CultureInfo.InvariantCulture) + ";");
         sw.WriteLine(@"Parameter Amplitude = " + sineInitialAmpl.ToString(CultureInfo.InvariantCulture) + ";");
-        sw.WriteLine(@"Parameter Frequency = " + convert_factor.ToString(CultureInfo.InvariantCulture) + ";");
+        sw.WriteLine(@"Parameter Frequency = " + apples.ToString(CultureInfo.InvariantCulture) + ";");
         sw.WriteLine(@"Parameter Phi = " + sineInitialPhi.ToString(CultureInfo.InvariantCulture) + ";");
 
         if (GlobalVars.boolConstrainFreq)
@@ -257,7 +255,7 @@ namespace PntBreak2
         {
           // Without a constraint, the sweep runs from a quarter to four times the estimate, in 7%
           // steps. An estimate of 2 sweeps 0.5 to 8 by 0.14.
-          sw.WriteLine(@"Sweep Frequency = " + (convert_factor / 4).ToString(CultureInfo.InvariantCulture) + "," + (convert_factor * 4).ToString(CultureInfo.InvariantCulture) + "," + (0.07d * convert_factor).ToString(CultureInfo.InvariantCulture) + ";");
+          sw.WriteLine(@"Sweep Frequency = " + (apples / 4).ToString(CultureInfo.InvariantCulture) + "," + (apples * 4).ToString(CultureInfo.InvariantCulture) + "," + (0.07d * apples).ToString(CultureInfo.InvariantCulture) + ";");
         }
 
         if ((GlobalVars.SineCurveXunits == "DEG"))
@@ -562,7 +560,6 @@ namespace PntBreak2
           System.Windows.Forms.DialogResult Response = MessageBox.Show(msg,
                 "Fitted Sinusoidal Equation Parameters/Statistics:", System.Windows.Forms.MessageBoxButtons.OKCancel);
           bool Ans = false;
-          bool bSaveOK = false;
           string FullPath = "";
           #endregion display frame
 
@@ -665,10 +662,7 @@ namespace PntBreak2
             bWriter = false;
           }
 
-          bSaveOK = false;
-          if (bWriter) bSaveOK = true;
-
-          if (bSaveOK)
+          if (bWriter)
           {
             boolFlag = false;
             strWriter = System.IO.File.CreateText(FullPath);

@@ -89,9 +89,7 @@ namespace PntBreak2
                 chart1.GraphPane.GraphObjList.Clear();
                 if (chart1.GraphPane != null && !chart1.GraphPane.ZoomStack.IsEmpty)
                 {
-                    ZoomState.StateType aStateType = chart1.GraphPane.ZoomStack.Top.Type;
-                    ZoomState oldState = new ZoomState(chart1.GraphPane, aStateType);
-                    ZoomState aOut = chart1.GraphPane.ZoomStack.PopAll(chart1.GraphPane);
+                    chart1.GraphPane.ZoomStack.PopAll(chart1.GraphPane);
                 }
             }
             // A change to the label choice or the labelling interval removes the old labels before

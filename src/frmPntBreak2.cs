@@ -258,7 +258,6 @@ namespace PntBreak2
                 int x = this.Width;
                 int y = this.Height;
                 GraphPane Gp = chart1.GraphPane;
-                float w = Gp.Chart.Rect.Width;
                 float h = Gp.Chart.Rect.Height;
                 // r is the ratio of the chart's drawing height to the form height. It is used to
                 // resize the form so that the chart area comes out roughly square for the whisker
@@ -730,17 +729,13 @@ namespace PntBreak2
         /// </summary>
         private void BumpPntBreak2Form()
         {
-            Form aFormx = this;
-            if (aFormx != null)
-            {
-                aFormx.Focus();
-                aFormx.Height = aFormx.Height + 10;
-                aFormx.Width = aFormx.Width + 10;
-                Application.DoEvents();
-                aFormx.Width = aFormx.Width - 10;
-                aFormx.Height = aFormx.Height - 10;
-                Application.DoEvents();
-            }
+            this.Focus();
+            this.Height = this.Height + 10;
+            this.Width = this.Width + 10;
+            Application.DoEvents();
+            this.Width = this.Width - 10;
+            this.Height = this.Height - 10;
+            Application.DoEvents();
         }
 
         /// <summary>
