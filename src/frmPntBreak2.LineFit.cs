@@ -22,8 +22,8 @@ namespace PntBreak2
             int i;
             string msg;
             
-            int numCurves3;
-            string eq1;
+            int plotcnt;
+            string msgReport;
 
             frmLineCurveSettings theLineCurveSetForm1;  // for user-input regarding curve plotting
             double[] xPlotCoordLine;  // for fitting
@@ -37,13 +37,13 @@ namespace PntBreak2
             double firstDupValue;
 
 
-            double squareResid_FD;
+            double orthoDist;
             long rexStatus;
             NLREGCOMLib.NLREG rexNLreg;
             string NL_REGfilename, NL_REGfilepath;
             System.IO.StreamWriter rexFile;
             double mNLREG, bNLREG;
-            int lastCharPosit;
+            int ipt;
             string theEquationTerms;
             double[] aOrthoDistFit;
             string epsFormat;
@@ -54,8 +54,8 @@ namespace PntBreak2
             bool boolRangeExceeded;
             double pointNumHighDist;
             double xMax, xMin, yMax, yMin;
-            double ybFit;
-            double stepValue;
+            double lineDirX;
+            double lineDirY;
             string VString, HString;
 
 
@@ -95,10 +95,10 @@ namespace PntBreak2
                 GlobalMethods.SetAllCurvesShowToFALSE();
 
                 msg = "";
-                numCurves3 = NameCoordToPlot.GetLength(0);
+                plotcnt = NameCoordToPlot.GetLength(0);
                 // A line needs at least two points, so fewer than two selected names ends the
                 // procedure before any dialog opens.
-                if (numCurves3 < 2)
+                if (plotcnt < 2)
                 {
                     msg = "Less than 2 Points Found." + Convert.ToChar(10);
                     msg = msg + "Procedure Terminated.";
@@ -107,7 +107,7 @@ namespace PntBreak2
                 }
 
 
-                msg = "Fit to " + numCurves3.ToString() + " selected points," + Convert.ToChar(10);
+                msg = "Fit to " + plotcnt.ToString() + " selected points," + Convert.ToChar(10);
                 msg = msg + "     with coordinate format (Axis1, Axis2, Axis3)" + Convert.ToChar(10);
                 msg = msg + Convert.ToChar(10);
                 VString = "Axis" + GlobalVars.VAxisPlot.ToString().Trim();
@@ -353,27 +353,27 @@ namespace PntBreak2
 
 
                         boolRangeExceeded = false;
-                        // ybFit and stepValue are reused to hold the direction vector from (xMax,
+                        // lineDirX and lineDirY hold the direction vector from (xMax,
                         // yMax) to (xMin, yMin). Zero is passed in the remaining coordinate slots.
-                        ybFit = xMin - xMax;
-                        stepValue = yMin - yMax;
+                        lineDirX = xMin - xMax;
+                        lineDirY = yMin - yMax;
 
-                        for (lastCharPosit = 0; lastCharPosit <= xPlotCoordLine.GetUpperBound(0); lastCharPosit++)
+                        for (ipt = 0; ipt <= xPlotCoordLine.GetUpperBound(0); ipt++)
                         {
-                            GlobalMethods.Dist1PointToLine(xPlotCoordLine[lastCharPosit], yPlotCoordLine[lastCharPosit], 0, ybFit, stepValue, 0, xMax, yMax, 0, out squareResid_FD);
-                            aOrthoDistFit[lastCharPosit] = Math.Abs(squareResid_FD);
+                            GlobalMethods.Dist1PointToLine(xPlotCoordLine[ipt], yPlotCoordLine[ipt], 0, lineDirX, lineDirY, 0, xMax, yMax, 0, out orthoDist);
+                            aOrthoDistFit[ipt] = Math.Abs(orthoDist);
                             // The first point seeds the worst fit. Later points replace it only
                             // when strictly larger, so a tie keeps the earliest point.
                             // pointNumHighDist is 1-based.
-                            if (lastCharPosit == 0)
+                            if (ipt == 0)
                             {
-                                biggestWrongness = aOrthoDistFit[lastCharPosit];
-                                pointNumHighDist = (lastCharPosit + 1);
+                                biggestWrongness = aOrthoDistFit[ipt];
+                                pointNumHighDist = (ipt + 1);
                             }
-                            else if (aOrthoDistFit[lastCharPosit] > biggestWrongness)
+                            else if (aOrthoDistFit[ipt] > biggestWrongness)
                             {
-                                biggestWrongness = aOrthoDistFit[lastCharPosit];
-                                pointNumHighDist = (lastCharPosit + 1);
+                                biggestWrongness = aOrthoDistFit[ipt];
+                                pointNumHighDist = (ipt + 1);
                             }
                         }
                     }
@@ -493,12 +493,12 @@ namespace PntBreak2
                             // fitted line gives the reported distance from that point to the line.
                             ptXtotF = (fitPt1X + (mNLREG * fitPt1Y) - (mNLREG * bNLREG)) / ((mNLREG * mNLREG) + 1);
                             ptYtotF = (mNLREG * ptXtotF) + bNLREG;
-                            squareResid_FD = Math.Sqrt(((fitPt1X - ptXtotF) * (fitPt1X - ptXtotF)) + ((fitPt1Y - ptYtotF) * (fitPt1Y - ptYtotF)));
+                            orthoDist = Math.Sqrt(((fitPt1X - ptXtotF) * (fitPt1X - ptXtotF)) + ((fitPt1Y - ptYtotF) * (fitPt1Y - ptYtotF)));
                             msg =
                                 msg
                                 + "   *per: 'PB2-NIST_trace.pdf' @install folder;" + Convert.ToChar(10)
                                 + "    user constraint influences over-all 'Best-Fit';" + Convert.ToChar(10)
-                                + "    calc'd dist {PC to fitted line}= " + squareResid_FD.ToString() + Convert.ToChar(10);
+                                + "    calc'd dist {PC to fitted line}= " + orthoDist.ToString() + Convert.ToChar(10);
 
                         }
                         else
@@ -525,7 +525,7 @@ namespace PntBreak2
 
                     // The text is captured before the save question is appended, so the report
                     // holds the results without the prompt.
-                    eq1 = msg;
+                    msgReport = msg;
 
                     msg = msg + "save  Report & Image  for this curve  ?";
                     res3 = MessageBox.Show(msg, "Fitted Line Equation Parameters/Statistics:", MessageBoxButtons.OKCancel);
@@ -639,7 +639,7 @@ namespace PntBreak2
                             using (Image plotImage = chart1.MasterPane.GetImage()) { plotImage.Save(plotImageFileName); }
                             aSW.WriteLine("plot image=  " + plotImageFileName);
                             aSW.WriteLine();
-                            aSW.WriteLine(eq1);  //get solutions params
+                            aSW.WriteLine(msgReport);  //get solutions params
                             aSW.WriteLine();
                             if (boolWantDistToline)
                             {

@@ -181,7 +181,7 @@ namespace PntBreak2
         double DblPeriod = Math.Abs((Xmax_at_Ymin - Xmin_at_Ymax) * 2);
 
         // initial frequency estimate from the horizontal period
-        double apples = 1;
+        double sineInitialFreq = 1;
 
         GlobalVars.SineCurveXunits = GlobalVars.SineCurveXunits.Trim();
 
@@ -189,25 +189,25 @@ namespace PntBreak2
         {
           // One full cycle is 360 in degrees, 400 in gon and 2*PI in radians, so frequency = cycle
           // / period.
-          apples = 360d / DblPeriod;
+          sineInitialFreq = 360d / DblPeriod;
         }
         if ((GlobalVars.SineCurveXunits == "GON"))
         {
-          apples = 400d / DblPeriod;
+          sineInitialFreq = 400d / DblPeriod;
         }
         if ((GlobalVars.SineCurveXunits == "RAD"))
         {
-          apples = 2 * Math.PI / DblPeriod;
+          sineInitialFreq = 2 * Math.PI / DblPeriod;
         }
         if (GlobalVars.SineCurveXunits.StartsWith("OTHER,"))
         {
           // "OTHER,<n>" carries the units per cycle after the first comma, but OTHER units are
           // fitted with the degree sine SIND, like DEG, so the starting frequency is 360 /
           // period whatever n is.
-          apples = 360d / DblPeriod;
+          sineInitialFreq = 360d / DblPeriod;
         }
         // The period is already taken as an absolute value; the sign is dropped all the same.
-        apples = Math.Abs(apples);
+        sineInitialFreq = Math.Abs(sineInitialFreq);
 
         // Starting phase is small but nonzero: 1 for DEG and GON, 0.02 for RAD; OTHER keeps 0.
         double sineInitialPhi = 0;
@@ -240,7 +240,7 @@ namespace PntBreak2
         // indices 0 to 3 below rely on this order.
         sw.WriteLine(@"Parameter Offset = " + sineInitialOffset.ToString(CultureInfo.InvariantCulture) + ";");
         sw.WriteLine(@"Parameter Amplitude = " + sineInitialAmpl.ToString(CultureInfo.InvariantCulture) + ";");
-        sw.WriteLine(@"Parameter Frequency = " + apples.ToString(CultureInfo.InvariantCulture) + ";");
+        sw.WriteLine(@"Parameter Frequency = " + sineInitialFreq.ToString(CultureInfo.InvariantCulture) + ";");
         sw.WriteLine(@"Parameter Phi = " + sineInitialPhi.ToString(CultureInfo.InvariantCulture) + ";");
 
         if (GlobalVars.boolConstrainFreq)
@@ -255,7 +255,7 @@ namespace PntBreak2
         {
           // Without a constraint, the sweep runs from a quarter to four times the estimate, in 7%
           // steps. An estimate of 2 sweeps 0.5 to 8 by 0.14.
-          sw.WriteLine(@"Sweep Frequency = " + (apples / 4).ToString(CultureInfo.InvariantCulture) + "," + (apples * 4).ToString(CultureInfo.InvariantCulture) + "," + (0.07d * apples).ToString(CultureInfo.InvariantCulture) + ";");
+          sw.WriteLine(@"Sweep Frequency = " + (sineInitialFreq / 4).ToString(CultureInfo.InvariantCulture) + "," + (sineInitialFreq * 4).ToString(CultureInfo.InvariantCulture) + "," + (0.07d * sineInitialFreq).ToString(CultureInfo.InvariantCulture) + ";");
         }
 
         if ((GlobalVars.SineCurveXunits == "DEG"))
