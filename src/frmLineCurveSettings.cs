@@ -40,15 +40,15 @@ namespace PntBreak2 {
                 // constraint off.
                 GlobalVars.boolConstrainLine = false;
             
-                double temparoo;
-                temparoo =0;
+                double aCoordinate;
+                aCoordinate =0;
                 if (txtConstrainX.Text != null && txtConstrainX.Text.Trim() != "" ){
                 if(GlobalVars.HAxisPlot==1 || GlobalVars.VAxisPlot==1){
                         // A text that does not parse falls through and counts as invalid below.
-                        if (double.TryParse(txtConstrainX.Text,out temparoo)){
-                            GlobalVars.LineConstrainX = temparoo;
+                        if (double.TryParse(txtConstrainX.Text,out aCoordinate)){
+                            GlobalVars.LineConstrainX = aCoordinate;
                             // Skipping ahead avoids marking a valid, required coordinate as invalid.
-                            goto LabelPleat1;
+                            goto XChecked;
                         }
                         }
                 }
@@ -56,31 +56,31 @@ namespace PntBreak2 {
                 // a required axis counts as invalid.
                 if(GlobalVars.HAxisPlot==1 || GlobalVars.VAxisPlot==1){
                     IsValidEntry = false; }
-            LabelPleat1:
+            XChecked:
 
             if (txtConstrainY.Text != null && txtConstrainY.Text.Trim() != "" ){
                 if(GlobalVars.HAxisPlot==2 || GlobalVars.VAxisPlot==2){
-                        if (double.TryParse(txtConstrainY.Text,out temparoo)){
-                            GlobalVars.LineConstrainY = temparoo;
-                            goto LabelPleat2;
+                        if (double.TryParse(txtConstrainY.Text,out aCoordinate)){
+                            GlobalVars.LineConstrainY = aCoordinate;
+                            goto YChecked;
                         }
                         }
                 }
                  if(GlobalVars.HAxisPlot==2 || GlobalVars.VAxisPlot==2){
                     IsValidEntry = false; }
-            LabelPleat2:
+            YChecked:
 
             if (txtConstrainZ.Text != null && txtConstrainZ.Text.Trim() != "" ){
                 if(GlobalVars.HAxisPlot==3 || GlobalVars.VAxisPlot==3){
-                        if (double.TryParse(txtConstrainZ.Text,out temparoo)){
-                            GlobalVars.LineConstrainZ = temparoo;
-                            goto LabelPleat3;
+                        if (double.TryParse(txtConstrainZ.Text,out aCoordinate)){
+                            GlobalVars.LineConstrainZ = aCoordinate;
+                            goto ZChecked;
                         }
                         }
                 }
                  if(GlobalVars.HAxisPlot==3 || GlobalVars.VAxisPlot==3){
                     IsValidEntry = false; }
-            LabelPleat3:
+            ZChecked:
 
                 if (IsValidEntry == false){
                 GlobalVars.boolConstrainLine = false;

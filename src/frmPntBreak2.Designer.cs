@@ -112,14 +112,14 @@ namespace PntBreak2
 
         private void ScaleEqual_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            double axisrangeXyz;
-            axisrangeXyz = Math.Abs(chart1.GraphPane.XAxis.Scale.Max - chart1.GraphPane.XAxis.Scale.Min);
-            double axisrangeAyz = Math.Abs(chart1.GraphPane.YAxis.Scale.Max - chart1.GraphPane.YAxis.Scale.Min);
+            double axisRangeX;
+            axisRangeX = Math.Abs(chart1.GraphPane.XAxis.Scale.Max - chart1.GraphPane.XAxis.Scale.Min);
+            double axisRangeY = Math.Abs(chart1.GraphPane.YAxis.Scale.Max - chart1.GraphPane.YAxis.Scale.Min);
 
-            if (axisrangeXyz > axisrangeAyz) {
-                chart1.GraphPane.YAxis.Scale.Min =  chart1.GraphPane.YAxis.Scale.Max - axisrangeXyz;
+            if (axisRangeX > axisRangeY) {
+                chart1.GraphPane.YAxis.Scale.Min =  chart1.GraphPane.YAxis.Scale.Max - axisRangeX;
             } else {
-                chart1.GraphPane.XAxis.Scale.Min = chart1.GraphPane.XAxis.Scale.Max - axisrangeAyz;
+                chart1.GraphPane.XAxis.Scale.Min = chart1.GraphPane.XAxis.Scale.Max - axisRangeY;
             }
 
             SizeF size = chart1.GraphPane.Chart.Rect.Size;

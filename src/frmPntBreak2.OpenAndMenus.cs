@@ -58,7 +58,7 @@ namespace PntBreak2
 
       int I;
       int NumRecs;
-      double A7;
+      double CoordSum;
 
       int Index = 0;
       string[] SplitArray = new string[0];
@@ -192,9 +192,9 @@ namespace PntBreak2
             Message = Message + "[Cancel] = Quit showing this Prompt for present instance, & Continue.\n";
             Message = Message + "\n";
             Message = Message + "Continue ?";
-            // After the user picks [Cancel] once, BeenHere7 stays 1 and later large files are
+            // After the user picks [Cancel] once, LargeFilePromptsOff stays 1 and later large files are
             // accepted as if [Yes] was chosen.
-            if (BeenHere7 == 0)
+            if (LargeFilePromptsOff == 0)
             {
               result = MessageBox.Show(Message, "PntBreak2 NOTICE: Large # of Points", MessageBoxButtons.YesNoCancel);
             }
@@ -220,7 +220,7 @@ namespace PntBreak2
               Message = "Data Import will Continue;\n";
               Message = Message + "Future 'Large Data Sets' prompts will be supressed.";
               result = MessageBox.Show(Message);
-              BeenHere7 = 1;
+              LargeFilePromptsOff = 1;
             }
           }
 
@@ -398,9 +398,9 @@ namespace PntBreak2
                 }
                 catch
                 {
-                  string SDim = "Problem Parsing File Record # " + Convert.ToString(RowNext) + "\n";
-                  SDim = SDim + "   Suggestion: Produce New File per PntBreak2 specifications;\n" + "Procedure Terminated.";
-                  MessageBox.Show(SDim);
+                  string ParseMsg = "Problem Parsing File Record # " + Convert.ToString(RowNext) + "\n";
+                  ParseMsg = ParseMsg + "   Suggestion: Produce New File per PntBreak2 specifications;\n" + "Procedure Terminated.";
+                  MessageBox.Show(ParseMsg);
                   Application.DoEvents();
                   Cursor.Current = Cursors.Default;
                   if (frmstandbywait.IsDisposed == false)
@@ -418,25 +418,25 @@ namespace PntBreak2
           }
           Cursor.Current = Cursors.Default;
 
-          string TktCode;
+          string LoadMsg;
           if (RowNext > 0)
           {
             Cursor.Current = Cursors.Default;
-            TktCode = "Ready to produce View:\n";
-            TktCode = TktCode + "\n";
-            TktCode = TktCode + "  " + Convert.ToString(RowNext) + " Records Found.\n";
+            LoadMsg = "Ready to produce View:\n";
+            LoadMsg = LoadMsg + "\n";
+            LoadMsg = LoadMsg + "  " + Convert.ToString(RowNext) + " Records Found.\n";
             // Compaction runs only when a blank or malformed line was seen. Otherwise the arrays
             // are plotted as read.
             if (Wrongs > 0)
             {
-              TktCode = TktCode + "\n";
-              TktCode = TktCode + "\n";
-              TktCode = TktCode + "Warning:\n";
-              TktCode = TktCode + Wrongs + " records contain UnExpected or Blank Format;\n";
-              TktCode = TktCode + PtRecsRead + " of the " + Wrongs + " records are Blank;\n";
-              TktCode = TktCode + "UnExpected & Blank records will be ignored.\n";
-              TktCode = TktCode + "\n";
-              MessageBox.Show(TktCode);
+              LoadMsg = LoadMsg + "\n";
+              LoadMsg = LoadMsg + "\n";
+              LoadMsg = LoadMsg + "Warning:\n";
+              LoadMsg = LoadMsg + Wrongs + " records contain UnExpected or Blank Format;\n";
+              LoadMsg = LoadMsg + PtRecsRead + " of the " + Wrongs + " records are Blank;\n";
+              LoadMsg = LoadMsg + "UnExpected & Blank records will be ignored.\n";
+              LoadMsg = LoadMsg + "\n";
+              MessageBox.Show(LoadMsg);
               if (frmstandbywait.IsDisposed == true)
               {
                 frmstandbywait = new frmStandBy();
@@ -475,9 +475,9 @@ namespace PntBreak2
                 // as 1,-1,0, is dropped as well.
                 if (GlobalVars.NameCoord[I].Trim() == "")
                 {
-                  A7 = GlobalVars.XrawCoord[I] + GlobalVars.YrawCoord[I] + GlobalVars.ZrawCoord[I];
+                  CoordSum = GlobalVars.XrawCoord[I] + GlobalVars.YrawCoord[I] + GlobalVars.ZrawCoord[I];
                   // A named record is always kept, even if its coordinates are all 0.
-                  if (A7 != 0)
+                  if (CoordSum != 0)
                   {
                     RecsLeftCount++;
                     NameCoordTmp[RecsLeftCount] = GlobalVars.NameCoord[I];
@@ -557,10 +557,10 @@ namespace PntBreak2
           }
           else
           {
-            TktCode = "No Points Found.\r";
-            TktCode = TktCode + "\r";
-            TktCode = TktCode + "Procedure Terminated.";
-            MessageBox.Show(TktCode);
+            LoadMsg = "No Points Found.\r";
+            LoadMsg = LoadMsg + "\r";
+            LoadMsg = LoadMsg + "Procedure Terminated.";
+            MessageBox.Show(LoadMsg);
             Application.DoEvents();
             Cursor.Current = Cursors.Default;
             if (frmstandbywait.IsDisposed == false)

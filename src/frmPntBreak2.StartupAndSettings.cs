@@ -598,23 +598,23 @@ namespace PntBreak2
                     {
                         Cursor.Current = Cursors.WaitCursor;
                         string aDataBaseFilespec = aPointsDataFilespec;
-                        string[] aFileName = new string[0];
+                        string[] aPointName = new string[0];
                         double[] aPointX = new double[0];
                         double[] aPointY = new double[0];
                         double[] aPointZ = new double[0];
                         int skippedLinesCount = 0;
-                        ReadDataFile(aDataBaseFilespec, ref aFileName, ref aPointX, ref aPointY, ref aPointZ, ref skippedLinesCount);
+                        ReadDataFile(aDataBaseFilespec, ref aPointName, ref aPointX, ref aPointY, ref aPointZ, ref skippedLinesCount);
                         bool TheReadWasBad = false; // initialize
                         // Two failure shapes are accepted here: no records at all, or a first
                         // record whose name is blank. The second is the pattern ReadDataFile
                         // returns on failure.
-                        if (aFileName.GetLength(0) <= 0)
+                        if (aPointName.GetLength(0) <= 0)
                         {
                             TheReadWasBad = true;
                         }
                         if (!TheReadWasBad)
                         {
-                            if ((aFileName.GetLength(0) >= 1) && (aFileName[0].Trim() == ""))
+                            if ((aPointName.GetLength(0) >= 1) && (aPointName[0].Trim() == ""))
                             {
                                 TheReadWasBad = true;
                             }
@@ -641,7 +641,7 @@ namespace PntBreak2
                             WhiskersState = 0;
                         }
                         string Whiskers_proof_info = '"' + "WHISKERS9191_";
-                        if (aFileName.GetLength(0) <= 0)
+                        if (aPointName.GetLength(0) <= 0)
                         {
                             WhiskersState = 0;
                         }
@@ -650,12 +650,12 @@ namespace PntBreak2
                         // and the first record's name starts with the marker prefix.
                         if (WhiskersState == 1)
                         {
-                            if (!aFileName[0].Trim().ToUpper().StartsWith(Whiskers_proof_info))
+                            if (!aPointName[0].Trim().ToUpper().StartsWith(Whiskers_proof_info))
                             {
                                 WhiskersState = 0;
                             }
                         }
-                        int aUB = aFileName.GetUpperBound(0);
+                        int aUB = aPointName.GetUpperBound(0);
                         // A whiskers file with only its header record is treated as ordinary data.
                         // Removing the header would otherwise leave zero points to plot.
                         if ((aUB - 1) < 0)
@@ -673,44 +673,44 @@ namespace PntBreak2
                             // begins with a double quote, so the trimmed name must start with it.
                             // The StartsWith check above compares the upper-cased name, so the prefix
                             // length still lines up.
-                            GlobalVars.Whiskers_aWorstFitPtName = aFileName[0].Trim().Remove(0, Whiskers_proof_info.Length);
+                            GlobalVars.Whiskers_aWorstFitPtName = aPointName[0].Trim().Remove(0, Whiskers_proof_info.Length);
                             char Find = Convert.ToChar(@"""");
                             char Replace = Convert.ToChar(" ");
-                            string IfTheReplacementFails = "";
+                            string aUnquotedName = "";
                             // Any remaining double quotes in the worst-fit name become spaces, so
                             // the name can be shown without quote characters.
-                            IfTheReplacementFails = GlobalVars.Whiskers_aWorstFitPtName.Trim().Replace(Find, Replace);
+                            aUnquotedName = GlobalVars.Whiskers_aWorstFitPtName.Trim().Replace(Find, Replace);
                             Find = Convert.ToChar("\"");
-                            GlobalVars.Whiskers_aWorstFitPtName = IfTheReplacementFails.Replace(Find, Replace);
+                            GlobalVars.Whiskers_aWorstFitPtName = aUnquotedName.Replace(Find, Replace);
                             // remove the first array entry
-                            string[] aFileNames2 = new string[0];
+                            string[] aPointNames2 = new string[0];
                             double[] aPointXs2 = new double[0];
                             double[] aPointYs2 = new double[0];
                             double[] aPointZs2 = new double[0];
-                            Array.Resize(ref aFileNames2, aFileName.GetLength(0) - 1);
-                            Array.Resize(ref aPointXs2, aFileName.GetLength(0) - 1);
-                            Array.Resize(ref aPointYs2, aFileName.GetLength(0) - 1);
-                            Array.Resize(ref aPointZs2, aFileName.GetLength(0) - 1);
+                            Array.Resize(ref aPointNames2, aPointName.GetLength(0) - 1);
+                            Array.Resize(ref aPointXs2, aPointName.GetLength(0) - 1);
+                            Array.Resize(ref aPointYs2, aPointName.GetLength(0) - 1);
+                            Array.Resize(ref aPointZs2, aPointName.GetLength(0) - 1);
                             // Copies records 1..aUB down by one slot, so the header record at
                             // index 0 is dropped. For 5 records read, 4 are kept at indices 0..3.
                             for (int i = 1; i <= aUB; i++)
                             {
-                                aFileNames2[i - 1] = aFileName[i];
+                                aPointNames2[i - 1] = aPointName[i];
                                 aPointXs2[i - 1] = aPointX[i];
                                 aPointYs2[i - 1] = aPointY[i];
                                 aPointZs2[i - 1] = aPointZ[i];
                             }
-                            Array.Resize(ref aFileName, aFileName.GetLength(0) - 1);
-                            Array.Resize(ref aPointX, aFileName.GetLength(0) - 1);
-                            Array.Resize(ref aPointY, aFileName.GetLength(0) - 1);
-                            Array.Resize(ref aPointZ, aFileName.GetLength(0) - 1);
+                            Array.Resize(ref aPointName, aPointName.GetLength(0) - 1);
+                            Array.Resize(ref aPointX, aPointName.GetLength(0) - 1);
+                            Array.Resize(ref aPointY, aPointName.GetLength(0) - 1);
+                            Array.Resize(ref aPointZ, aPointName.GetLength(0) - 1);
                             // From here on, the local arrays are the shifted copies. The point
                             // arrays stay parallel, and index i names the same point in all four.
-                            aFileName = aFileNames2;
+                            aPointName = aPointNames2;
                             aPointX = aPointXs2;
                             aPointY = aPointYs2;
                             aPointZ = aPointZs2;
-                            Array.Resize(ref aFileNames2, 0);
+                            Array.Resize(ref aPointNames2, 0);
                             Array.Resize(ref aPointXs2, 0);
                             Array.Resize(ref aPointYs2, 0);
                             Array.Resize(ref aPointZs2, 0);
@@ -724,27 +724,27 @@ namespace PntBreak2
                             GlobalVars.HoverPts = "";
                             GlobalVars.LabelEveryNthPoint = 1;
                             GlobalVars.LabelPts = "N";
-                            bool TheAnswer = false; // initialize
+                            bool IsXYPlane = false; // initialize
                             // Whiskers data is only shown on the X/Y plane (H=1,V=2 or H=2,V=1).
                             // Any other saved plane is changed below.
                             if (GlobalVars.HAxisPlot == 1)
                             {
                                 if (GlobalVars.VAxisPlot == 2)
                                 {
-                                    TheAnswer = true;
+                                    IsXYPlane = true;
                                 }
                             }
                             if (GlobalVars.HAxisPlot == 2)
                             {
                                 if (GlobalVars.VAxisPlot == 1)
                                 {
-                                    TheAnswer = true;
+                                    IsXYPlane = true;
                                 }
                             }
                             // Keeps whichever saved axis is already X or Y and picks the other of
                             // the pair. For example, H=1,V=3 becomes H=1,V=2, and H=3,V=1 becomes
                             // H=2,V=1. If neither axis is X or Y, the default is H=1,V=2.
-                            if (!TheAnswer)
+                            if (!IsXYPlane)
                             {
                                 // re-configuration is required so taht a distinct display-view occurs.
                                 if (GlobalVars.HAxisPlot == 1)
@@ -771,25 +771,25 @@ namespace PntBreak2
                             }
                             theSettings.WriteSettings();
                         }
-                        Array.Resize(ref GlobalVars.NameCoord, aFileName.GetLength(0));
+                        Array.Resize(ref GlobalVars.NameCoord, aPointName.GetLength(0));
                         Array.Resize(ref GlobalVars.XrawCoord, GlobalVars.XrawCoord.GetLength(0));
                         Array.Resize(ref GlobalVars.YrawCoord, GlobalVars.YrawCoord.GetLength(0));
                         Array.Resize(ref GlobalVars.ZrawCoord, GlobalVars.ZrawCoord.GetLength(0));
                         // The globals are replaced by the parsed arrays, so the resizes above have
                         // no lasting effect on what gets plotted.
-                        GlobalVars.NameCoord = aFileName;
+                        GlobalVars.NameCoord = aPointName;
                         GlobalVars.XrawCoord = aPointX;
                         GlobalVars.YrawCoord = aPointY;
                         GlobalVars.ZrawCoord = aPointZ;
                         aGraphInfoLabelBox = "";
-                        string[] asplitsplat = new string[0];
-                        Array.Resize(ref asplitsplat, 1);
+                        string[] aPathParts = new string[0];
+                        Array.Resize(ref aPathParts, 1);
                         char[] chSpltr = new char[1];
                         // The label box shows only the text after the last backslash. A path with
                         // no backslash is used whole, because Split then returns a single element.
                         chSpltr[0] = Convert.ToChar(@"\");
-                        asplitsplat = aDataBaseFilespec.Split(chSpltr);
-                        string FinalName = asplitsplat[asplitsplat.GetUpperBound(0)];
+                        aPathParts = aDataBaseFilespec.Split(chSpltr);
+                        string FinalName = aPathParts[aPathParts.GetUpperBound(0)];
                         if (FinalName != null)
                         {
                             aGraphInfoLabelBox = FinalName.Trim();
@@ -811,10 +811,10 @@ namespace PntBreak2
 
         /// <summary>
         /// Reads name,X,Y,Z records separated by comma or tab, one per line. On return the four
-        /// arrays are parallel and sized to the accepted records. On failure, FileNameN is a single
+        /// arrays are parallel and sized to the accepted records. On failure, PointNameN is a single
         /// empty name. skippedLinesCount counts the lines with too few fields.
         /// </summary>
-        private void ReadDataFile(string aDataFilespec, ref string[] FileNameN, ref double[] Xn, ref double[] Yn, ref double[] Zn, ref int skippedLinesCount)
+        private void ReadDataFile(string aDataFilespec, ref string[] PointNameN, ref double[] Xn, ref double[] Yn, ref double[] Zn, ref int skippedLinesCount)
         {
             try
             {
@@ -823,8 +823,8 @@ namespace PntBreak2
                     MessageBox.Show("Data Base Not Found");
                     // A one-element array holding an empty name signals failure to the caller.
                     // GetCmdLineData checks for this pattern.
-                    Array.Resize(ref FileNameN, 1);
-                    FileNameN[0] = "";
+                    Array.Resize(ref PointNameN, 1);
+                    PointNameN[0] = "";
                     return;
                 }
                 //
@@ -834,20 +834,20 @@ namespace PntBreak2
                 if (aInputLinesCount <= 0)
                 {
                     // An empty file uses the same failure pattern as a missing one.
-                    Array.Resize(ref FileNameN, 1);
-                    FileNameN[0] = "";
+                    Array.Resize(ref PointNameN, 1);
+                    PointNameN[0] = "";
                     return;
                 }
                 int TrueArrayCount1to = 0;
                 skippedLinesCount = 0;
-                Array.Resize(ref FileNameN, aInputLinesCount);
+                Array.Resize(ref PointNameN, aInputLinesCount);
                 Array.Resize(ref Xn, aInputLinesCount);
                 Array.Resize(ref Yn, aInputLinesCount);
                 Array.Resize(ref Zn, aInputLinesCount);
                 // begin reading data
-                char[] tab = new char[2];
-                tab[0] = ',';
-                tab[1] = '\t';
+                char[] delimChar = new char[2];
+                delimChar[0] = ',';
+                delimChar[1] = '\t';
                 string[] aLineSplat = new string[0];
                 Array.Resize(ref aLineSplat, 4);
                 // x counts from 1, so the current line is x - 1. TrueArrayCount1to counts only the
@@ -857,7 +857,7 @@ namespace PntBreak2
                 {
                     string aCurrentLine = aInputLines[x - 1];
                     //
-                    aLineSplat = aCurrentLine.Split(tab);
+                    aLineSplat = aCurrentLine.Split(delimChar);
                     // A line with fewer than 4 fields, such as a blank line or a header, is
                     // counted as skipped and not stored.
                     if (aLineSplat.GetLength(0) < 4)
@@ -867,7 +867,7 @@ namespace PntBreak2
                     else
                     {
                         TrueArrayCount1to = TrueArrayCount1to + 1;
-                        FileNameN[TrueArrayCount1to - 1] = aLineSplat[0].Trim();
+                        PointNameN[TrueArrayCount1to - 1] = aLineSplat[0].Trim();
                         // TryParse writes 0 on failure, so a non-numeric coordinate becomes 0 and
                         // the line is still kept. Commas separate the fields, so a coordinate takes
                         // a decimal point whatever the machine's culture.
@@ -878,14 +878,14 @@ namespace PntBreak2
                 } // end of '  for (int x = 1; x <= aInputLinesCount; x++) {'
                 // Shrinks the arrays to the number of lines accepted. If every line was skipped,
                 // they end up empty, and the caller treats that as a bad read.
-                Array.Resize(ref FileNameN, TrueArrayCount1to);
+                Array.Resize(ref PointNameN, TrueArrayCount1to);
                 Array.Resize(ref Xn, TrueArrayCount1to);
                 Array.Resize(ref Yn, TrueArrayCount1to);
                 Array.Resize(ref Zn, TrueArrayCount1to);
                 // last; trim the names;
-                for (int i = 0; i <= FileNameN.GetUpperBound(0); i++)
+                for (int i = 0; i <= PointNameN.GetUpperBound(0); i++)
                 {
-                    FileNameN[i] = FileNameN[i].Trim();
+                    PointNameN[i] = PointNameN[i].Trim();
                 }
             } // end of ' //    try
             catch
@@ -896,10 +896,10 @@ namespace PntBreak2
                 MessageBox.Show(MsgStr, "PntBreak2.ReadDataFile:");
                 // Any exception while reading or parsing leaves the failure pattern in place.
                 // Whatever was in Xn, Yn and Zn at that point is left as it was.
-                Array.Resize(ref FileNameN, 1);
-                FileNameN[0] = "";
+                Array.Resize(ref PointNameN, 1);
+                PointNameN[0] = "";
             } // /end of 'try { // to read the Data Base'    
-        } // end of 'public void ReadDataFile(string aDataFile, ref string[] FileNameN, ref double[] Xn, ref double[] Yn, ref double[] Zn, ref int skippedLinesCount)'
+        } // end of 'public void ReadDataFile(string aDataFile, ref string[] PointNameN, ref double[] Xn, ref double[] Yn, ref double[] Zn, ref int skippedLinesCount)'
 
         #endregion
 

@@ -12,7 +12,7 @@ namespace PntBreak2
         #region "Variables"
 
         private int BeenHere2 = 0;
-        private int BeenHere7 = 0;
+        private int LargeFilePromptsOff = 0;
 
         private string[] NameCoordToPlot = { };            //name of points
         private double[] XrawCoordToPlot = { };            //raw X coordinates of points
