@@ -511,7 +511,7 @@ namespace PntBreak2
             #endregion
 
             #region Initialize the points.::
-            // Step 2; Prep points to plot
+            // Prep points to plot
             NameCoordToPlot = new string[0];
             XrawCoordToPlot = new double[0];
             YrawCoordToPlot = new double[0];
@@ -526,7 +526,7 @@ namespace PntBreak2
             XrawCoordToPlot = GlobalVars.XrawCoord;
             YrawCoordToPlot = GlobalVars.YrawCoord;
             ZrawCoordToPlot = GlobalVars.ZrawCoord;
-            // Step 3; plot points;
+            // plot points
             PlotPoints(NameCoordToPlot, XrawCoordToPlot, YrawCoordToPlot, ZrawCoordToPlot);
             #endregion
         } // end of 'private void frmPntBreak2_Shown(object sender, EventArgs e)'
