@@ -325,11 +325,9 @@ namespace PntBreak2
 
                 aHformat = "";
                 XAxis HaxisWhole = chart1.GraphPane.XAxis;
-                int Hdecimal;
-                Hdecimal = GlobalVars.Hdecimal;
                 string HformatWhole;
                 HformatWhole = "";
-                genDecimalFormat(Hdecimal, out HformatWhole);
+                genDecimalFormat(GlobalVars.Hdecimal, out HformatWhole);
                 HaxisWhole.Scale.Format = HformatWhole.Trim();
                 // The axis format is kept because DetermineCoordsToDisplay uses it to format hover
                 // tips and labels. Mag = 0 stops ZedGraph from scaling the tick labels by a power
@@ -339,11 +337,9 @@ namespace PntBreak2
 
                 aVformat = "";
                 YAxis VaxisWhole = chart1.GraphPane.YAxis;
-                int Vdecimal;
-                Vdecimal = GlobalVars.Vdecimal;
                 string VformatWhole;
                 VformatWhole = "";
-                genDecimalFormat(Vdecimal, out VformatWhole);
+                genDecimalFormat(GlobalVars.Vdecimal, out VformatWhole);
                 VaxisWhole.Scale.Format = VformatWhole.Trim();
                 aVformat = VaxisWhole.Scale.Format;
                 VaxisWhole.Scale.Mag = 0;
@@ -444,8 +440,6 @@ namespace PntBreak2
             if (GlobalVars.VAxisPlot == 2) { VAxisCoord = YrawCoordToPlot; }
             if (GlobalVars.VAxisPlot == 3) { VAxisCoord = ZrawCoordToPlot; }
 
-            SymbolType S = SymbolType.Plus;
-
             // Every curve, the previous scatter curve included, is emptied of points, not removed
             // from CurveList: it stops drawing but keeps its place in the list, and the new
             // scatter curve added below takes over.
@@ -457,7 +451,7 @@ namespace PntBreak2
  
             // The scatter curve is drawn as red plus symbols with the connecting line hidden. Its
             // points are in the same order as the raw arrays, which the hover-tip loop relies on.
-            ScatterPoints = chart1.GraphPane.AddCurve("", HAxisCoord, VAxisCoord, Color.Red, S);
+            ScatterPoints = chart1.GraphPane.AddCurve("", HAxisCoord, VAxisCoord, Color.Red, SymbolType.Plus);
             ScatterPoints.Line.IsVisible = false;
  
             if (GlobalVars.DoingWhiskers)
