@@ -353,7 +353,6 @@ namespace PntBreak2
           int worstdVpt;
           string strFn;
           double[] dVs;
-          double[] fcnv;
 
           // Turning points are reported only for a nonzero frequency, since their formulas divide
           // by F.
@@ -370,9 +369,7 @@ namespace PntBreak2
           // generate Function then inflection point calcs
 
           dVs = new double[0];
-          fcnv = new double[0];
           Array.Resize(ref dVs, dblarrayY.GetLength(0));
-          Array.Resize(ref fcnv, dblarrayY.GetLength(0));
 
           vpt = 9191.1919;
           for (int ipt = 0; ipt <= dblarrayX.GetUpperBound(0); ipt++)
@@ -399,7 +396,6 @@ namespace PntBreak2
               strFn = strSineAxis1 + " = " + Fo.ToString(cmd_Xunits_Formatted) + " + " + A.ToString(cmd_Xunits_Formatted) +
                     " *  SinDeg( " + F.ToString(cmd_Xunits_Formatted) + " * ( " + strSineAxis2 + " + " + Phi.ToString(cmd_Xunits_Formatted) + " ))";
             }
-            fcnv[ipt] = vpt;
             // dV is the absolute vertical gap between a picked point and the fitted curve at the
             // same X.
             dVs[ipt] = Math.Abs(dblarrayY[ipt] - vpt);
@@ -559,15 +555,15 @@ namespace PntBreak2
 
           System.Windows.Forms.DialogResult Response = MessageBox.Show(msg,
                 "Fitted Sinusoidal Equation Parameters/Statistics:", System.Windows.Forms.MessageBoxButtons.OKCancel);
-          bool Ans = false;
+          bool boolWantDistToCurve = false;
           string FullPath = "";
           #endregion display frame
 
           #region register best fit Sine curve values; msg
           string FileSpec = "";
 
-          bool bWriter = false;
-          bool boolFlag = false;
+          bool fileNameIsGood = false;
+          bool boolReportOpen = false;
           System.IO.StreamWriter strWriter;
 
           // Cancel leaves the curve drawn and only skips the report.
@@ -586,7 +582,7 @@ namespace PntBreak2
                 System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
           if ((Response == System.Windows.Forms.DialogResult.Yes))
           {
-            Ans = true;
+            boolWantDistToCurve = true;
           }
 
           DateTime dtNow = System.DateTime.Now;
@@ -630,14 +626,14 @@ namespace PntBreak2
           // into no save.
           FullPath = SaveFileDialog1.FileName.Trim();
 
-          bWriter = true;
+          fileNameIsGood = true;
           try
           {
             // check for exists & overwrite as part of standard:
             FileInfo finfo = new FileInfo(FullPath);
             if (((!System.IO.Directory.Exists(finfo.DirectoryName))))
             {
-              bWriter = false;
+              fileNameIsGood = false;
             } else
             {
               // The chosen folder is remembered for the next save.
@@ -653,21 +649,21 @@ namespace PntBreak2
                       "PntBreak2; Curve Fit Report File Save:", System.Windows.Forms.MessageBoxButtons.OKCancel);
                 if (Response == System.Windows.Forms.DialogResult.Cancel)
                 {
-                  bWriter = false;
+                  fileNameIsGood = false;
                 }
               }
             }
           } catch
           {
-            bWriter = false;
+            fileNameIsGood = false;
           }
 
-          if (bWriter)
+          if (fileNameIsGood)
           {
-            boolFlag = false;
+            boolReportOpen = false;
             strWriter = System.IO.File.CreateText(FullPath);
-            // boolFlag marks an open writer, so the catch block closes it exactly once.
-            boolFlag = true;
+            // boolReportOpen marks an open writer, so the catch block closes it exactly once.
+            boolReportOpen = true;
             try
             {
               Cursor.Current = Cursors.WaitCursor;
@@ -683,7 +679,7 @@ namespace PntBreak2
               strWriter.WriteLine();
               strWriter.WriteLine(msgReport);
 
-              if (Ans)
+              if (boolWantDistToCurve)
               {
                 strWriter.WriteLine("Vertical Axis Delta between fit points and fitted Curve:");
                 i1 = 0;
@@ -700,7 +696,7 @@ namespace PntBreak2
               strWriter.WriteLine("report file= " + FullPath.Trim());
               strWriter.WriteLine("Report END: " + dt.ToString());
               strWriter.Close();
-              boolFlag = false;
+              boolReportOpen = false;
               msg = "Curve Fit Report:" + '\n';
               msg = msg + "  " + FullPath.Trim() + '\n';
               msg += '\n';
@@ -715,10 +711,10 @@ namespace PntBreak2
               MessageBox.Show(msg, "PntBreak2; Curve Fit Report Confirmation:");
             } catch (Exception exSW)
             {
-              if (boolFlag)
+              if (boolReportOpen)
               {
                 strWriter.Close();
-                boolFlag = false;
+                boolReportOpen = false;
               }
               Cursor.Current = Cursors.Default;
               msg = "Problem producing Report:" + '\n';
