@@ -547,11 +547,11 @@ namespace PntBreak2
 
             // These assignments make the plot arrays the same arrays as GlobalVars, so the Resize
             // calls above have no lasting effect, and a change to one set shows in the other.
+            // The same copy-and-plot sequence appears on the Esc path and in ZoomExtents. Changes
+            // to how points reach PlotPoints must be made in all three places.
             NameCoordToPlot = GlobalVars.NameCoord;
             XrawCoordToPlot = GlobalVars.XrawCoord;
             YrawCoordToPlot = GlobalVars.YrawCoord;
-            // The same copy-and-plot sequence appears on the Esc path and in ZoomExtents. Changes
-            // to how points reach PlotPoints must be made in all three places.
             ZrawCoordToPlot = GlobalVars.ZrawCoord;
             PlotPoints(NameCoordToPlot, XrawCoordToPlot, YrawCoordToPlot, ZrawCoordToPlot);
           }

@@ -236,7 +236,7 @@ namespace PntBreak2
 					chart1.Refresh();
 					
 					// The plot arrays are resized to the number of picks before filling, so the
-					// index tmpReDim always stays within bounds.
+					// index tmpKept always stays within bounds.
 					Array.Resize(ref NameCoordToPlot, tmpPickCount);
 					
 					Array.Resize(ref XrawCoordToPlot, tmpPickCount);
@@ -255,7 +255,7 @@ namespace PntBreak2
 					
 					string[] tmpArray;
 					
-					int tmpReDim = 0;
+					int tmpKept = 0;
 					
 					int tmpSplitOne = 0;
 					
@@ -263,7 +263,7 @@ namespace PntBreak2
 					
 					int tmpBadOnes = 0;
 					
-					int tmpData = 0;
+					int tmpPointIdx = 0;
 					
 					
 					
@@ -290,25 +290,25 @@ namespace PntBreak2
 							// A non-numeric index throws here. An index beyond the global arrays
 							// throws at the copy below. Both land in the catch and add to
 							// tmpBadOnes.
-							tmpData = Convert.ToInt32(tmpArray[0]);
+							tmpPointIdx = Convert.ToInt32(tmpArray[0]);
 							
 							//tmpArray(0) should be 'index' to proper element...
 							
 							if (tmpArray.GetUpperBound(0) == 1)
 							{
 								
-								NameCoordToPlot[tmpReDim] = GlobalVars.NameCoord[tmpData];
+								NameCoordToPlot[tmpKept] = GlobalVars.NameCoord[tmpPointIdx];
 								
-								XrawCoordToPlot[tmpReDim] = GlobalVars.XrawCoord[tmpData];
+								XrawCoordToPlot[tmpKept] = GlobalVars.XrawCoord[tmpPointIdx];
 								
-								YrawCoordToPlot[tmpReDim] = GlobalVars.YrawCoord[tmpData];
+								YrawCoordToPlot[tmpKept] = GlobalVars.YrawCoord[tmpPointIdx];
 								
-								ZrawCoordToPlot[tmpReDim] = GlobalVars.ZrawCoord[tmpData];
+								ZrawCoordToPlot[tmpKept] = GlobalVars.ZrawCoord[tmpPointIdx];
 								
-								// tmpReDim only advances on a good record. Slots past it, in
+								// tmpKept only advances on a good record. Slots past it, in
 								// arrays sized to tmpPickCount, keep their default values: a null
 								// name and zero coordinates.
-								tmpReDim++;
+								tmpKept++;
 								
 							}
 							else

@@ -838,7 +838,7 @@ namespace PntBreak2
                     PointNameN[0] = "";
                     return;
                 }
-                int TrueArrayCount1to = 0;
+                int AcceptedCount = 0;
                 skippedLinesCount = 0;
                 Array.Resize(ref PointNameN, aInputLinesCount);
                 Array.Resize(ref Xn, aInputLinesCount);
@@ -850,7 +850,7 @@ namespace PntBreak2
                 delimChar[1] = '\t';
                 string[] aLineSplat = new string[0];
                 Array.Resize(ref aLineSplat, 4);
-                // x counts from 1, so the current line is x - 1. TrueArrayCount1to counts only the
+                // x counts from 1, so the current line is x - 1. AcceptedCount counts only the
                 // lines accepted so far, so kept records stay packed from index 0 with no gaps
                 // where lines were skipped.
                 for (int x = 1; x <= aInputLinesCount; x++)
@@ -866,22 +866,22 @@ namespace PntBreak2
                     }
                     else
                     {
-                        TrueArrayCount1to = TrueArrayCount1to + 1;
-                        PointNameN[TrueArrayCount1to - 1] = aLineSplat[0].Trim();
+                        AcceptedCount = AcceptedCount + 1;
+                        PointNameN[AcceptedCount - 1] = aLineSplat[0].Trim();
                         // TryParse writes 0 on failure, so a non-numeric coordinate becomes 0 and
                         // the line is still kept. Commas separate the fields, so a coordinate takes
                         // a decimal point whatever the machine's culture.
-                        double.TryParse(aLineSplat[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Xn[TrueArrayCount1to - 1]);
-                        double.TryParse(aLineSplat[2], NumberStyles.Float, CultureInfo.InvariantCulture, out Yn[TrueArrayCount1to - 1]);
-                        double.TryParse(aLineSplat[3], NumberStyles.Float, CultureInfo.InvariantCulture, out Zn[TrueArrayCount1to - 1]);
+                        double.TryParse(aLineSplat[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Xn[AcceptedCount - 1]);
+                        double.TryParse(aLineSplat[2], NumberStyles.Float, CultureInfo.InvariantCulture, out Yn[AcceptedCount - 1]);
+                        double.TryParse(aLineSplat[3], NumberStyles.Float, CultureInfo.InvariantCulture, out Zn[AcceptedCount - 1]);
                     }
                 } // end of '  for (int x = 1; x <= aInputLinesCount; x++) {'
                 // Shrinks the arrays to the number of lines accepted. If every line was skipped,
                 // they end up empty, and the caller treats that as a bad read.
-                Array.Resize(ref PointNameN, TrueArrayCount1to);
-                Array.Resize(ref Xn, TrueArrayCount1to);
-                Array.Resize(ref Yn, TrueArrayCount1to);
-                Array.Resize(ref Zn, TrueArrayCount1to);
+                Array.Resize(ref PointNameN, AcceptedCount);
+                Array.Resize(ref Xn, AcceptedCount);
+                Array.Resize(ref Yn, AcceptedCount);
+                Array.Resize(ref Zn, AcceptedCount);
                 // last; trim the names;
                 for (int i = 0; i <= PointNameN.GetUpperBound(0); i++)
                 {
