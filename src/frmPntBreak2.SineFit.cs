@@ -206,8 +206,6 @@ namespace PntBreak2
           // period whatever n is.
           sineInitialFreq = 360d / DblPeriod;
         }
-        // The period is already taken as an absolute value; the sign is dropped all the same.
-        sineInitialFreq = Math.Abs(sineInitialFreq);
 
         // Starting phase is small but nonzero: 1 for DEG and GON, 0.02 for RAD; OTHER keeps 0.
         double sineInitialPhi = 0;
